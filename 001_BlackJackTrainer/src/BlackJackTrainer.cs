@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.IO;
 using GameLib;
 using ArtLib;
+using GarriVik;
 
 namespace BlackJackTrainer
 {
@@ -87,6 +88,7 @@ namespace BlackJackTrainer
         private bool bEXAM_MODE;
         private bool bLic;
         private int g_nSuggest;
+        private double g_dSuggestPerc;
 
         protected override void Dispose(bool disposing)
         {
@@ -822,6 +824,7 @@ namespace BlackJackTrainer
             //Create Graphics engine
             lArt = new ArtClass(gm.GetArtRegistryPaths(), lsGS.GetShowCardCounting());
             lArt.SetTableTiles(lsGS.GetBlackJackPays3to2(), lsGS.GetDealerHitsSoft17(), lsGS.GetInsurancePays2to1());
+            lTraingForm.SetMenuButton(lArt.GetButtonToBackgroundImage(5), gm.GetClick_Low());
             SetDoubleBuffering();
             SetBetButtonImages();
 
@@ -884,6 +887,7 @@ namespace BlackJackTrainer
 
             //If baseline setting is used only output starting cards, otherwise output all the cards from all the hands
             OutputStartingCards();
+            OfferInsurance();
 
             // The dealer is only peeked when the engine calls the hand peekable. A dealer
             // blackjack ends the hand at once through Stand, with no player action.
@@ -933,6 +937,7 @@ namespace BlackJackTrainer
             gm.RunNewHand();
             //If baseline setting is used only output starting cards, otherwise output all the cards from all the hands
             OutputStartingCards();
+            OfferInsurance();
 
             // Same peek and blackjack short cut as in NextHand. This path also resets the hand
             // counter first.
@@ -1150,6 +1155,7 @@ namespace BlackJackTrainer
             //Surrender
             double dSurWinPerc= 0.0;
             bool bSuggestedBetChange = false;
+            int nAlternateSuggestion = 0;
 
             // Both bars are zeroed before the suggestion is calculated, so a stale reading never
             // stays on screen while CalcSuggestedAction2 fills in the new values.
@@ -1159,13 +1165,21 @@ namespace BlackJackTrainer
             //Get suggestions, output to a text variable, get weights
             nSuggestion = gm.CalcSuggestedAction2(ref sTD, ref dSLossPerc, ref dSPushPerc, ref dSWinPerc,
                                                       ref dHLossperc, ref dHPushPerc, ref dHWinPerc,
-                                                      ref dSuggestedCardValue, ref bSuggestedBetChange);
+                                                      ref dSuggestedCardValue, ref bSuggestedBetChange, ref nAlternateSuggestion);
+            // The suggested action's win-or-push share, as the engine's message gives it, for the
+            // dealer's voice.
+            g_nSuggest = nSuggestion;
+            if (1 == nSuggestion || 7 == nSuggestion)
+                g_dSuggestPerc = (dSWinPerc + dSPushPerc) * 100;
+            else if (6 == nSuggestion)
+                g_dSuggestPerc = dSuggestedCardValue * 100;
+            else
+                g_dSuggestPerc = (dHWinPerc + dHPushPerc) * 100;
 
             // In exam mode the suggestion is only stored for scoring and every button gets the
             // same image, so the player gets no hint. All the sliders are zeroed.
             if (bEXAM_MODE)//NEW Exam Mode Only updated the bet buttons if your are in training mode
             {
-                g_nSuggest = nSuggestion;
                 UpdateSuggestButtonsforExam();
                 UpdateSplitControls(0, 0, 0);
                 UpdateDoubleControls(0, 0, 0);
@@ -1406,7 +1420,7 @@ namespace BlackJackTrainer
         {
             // The card images are hidden while the bet is changed, and PlaceBet shows them again.
             lArt.ShowCardImgs(false);
-            gm.RaiseCurrentBet();
+            gm.RaiseCurrentBet(0);
             OutputStartingCards();
             this.Invalidate();
         }//End RaiseBet_Click
@@ -1414,7 +1428,7 @@ namespace BlackJackTrainer
         private void btALowerBet_Click(object sender, EventArgs e)
         {
             lArt.ShowCardImgs(false);
-            gm.LowerCurrentBet();
+            gm.LowerCurrentBet(0);
             OutputStartingCards();
             this.Invalidate();
         }//End LowerBet_Click
@@ -1498,6 +1512,7 @@ namespace BlackJackTrainer
         }//End Hit_Click
         private void Hit()
         {
+            gm.SetWinnerSuggestedOddsStatus(gm.GetCurrentHand(), 2 == g_nSuggest || 3 == g_nSuggest, g_dSuggestPerc);
             if (bEXAM_MODE)
             {
                 // Exam scoring: a Hit is counted correct when the stored suggestion was Hit (2) or
@@ -1557,6 +1572,7 @@ namespace BlackJackTrainer
 
             EnableBetButtons(true);
             lArt.ShowPlaceBetImg(true);
+            gm.PlayPlaceBetsSound();
             this.Invalidate();
         }//End AllPlayersDone
 
@@ -1575,6 +1591,7 @@ namespace BlackJackTrainer
         }//End Stand_Click
         private void Stand()
         {
+            gm.SetWinnerSuggestedOddsStatus(gm.GetCurrentHand(), 1 == g_nSuggest, g_dSuggestPerc);
             if (bEXAM_MODE)
             {
                 if (1 == g_nSuggest)//Stand 1
@@ -1614,6 +1631,7 @@ namespace BlackJackTrainer
             if (!BlockFeatureifUnLic())
                 return;
 
+            gm.SetWinnerSuggestedOddsStatus(gm.GetCurrentHand(), 4 == g_nSuggest || 5 == g_nSuggest, g_dSuggestPerc);
             if (bEXAM_MODE)
             {
                 if (4 == g_nSuggest || 5 == g_nSuggest)
@@ -1646,6 +1664,7 @@ namespace BlackJackTrainer
         }//End btSplit_Click
         private void Split()
         {   //Split double counts, you can double after a split
+            gm.SetWinnerSuggestedOddsStatus(gm.GetCurrentHand(), 6 == g_nSuggest, g_dSuggestPerc);
             if (bEXAM_MODE)
             {
                 if (6 == g_nSuggest)
@@ -1670,6 +1689,7 @@ namespace BlackJackTrainer
 
         private void Surrender()
         {
+            gm.SetWinnerSuggestedOddsStatus(gm.GetCurrentHand(), 7 == g_nSuggest, g_dSuggestPerc);
             if (bEXAM_MODE)
             {
                 if (7 == g_nSuggest)
@@ -1727,13 +1747,13 @@ namespace BlackJackTrainer
 
         private void btRaiseBet_Click(object sender, EventArgs e)
         {
-            gm.RaiseCurrentBet();
+            gm.RaiseCurrentBet(0);
             OutputStartingCards();
         }//End btnRaiseBet_Click
 
         private void btLowerBet_Click(object sender, EventArgs e)
         {
-            gm.LowerCurrentBet();
+            gm.LowerCurrentBet(0);
             OutputStartingCards();
         }//End btnLowerBet_Click
 
@@ -1766,6 +1786,7 @@ namespace BlackJackTrainer
         private void timer1_Tick(object sender, EventArgs e)
         {
             gm.PlayDropCardSound();
+            gm.PlayGamesSound();
 
             // The dealer-check image is hidden on the tick where the countdown reaches 1. The
             // countdown stops at 0 until CheckDlrCountdown sets it again.
@@ -1867,7 +1888,32 @@ namespace BlackJackTrainer
         private void instructionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Show instructions
+            lTraingForm.SetTrainingSettings(gm.GetTraingingMode());
             lTraingForm.ShowDialog();
+
+            // A changed mode goes through the Training menu's own handlers.
+            int nTrainMode = lTraingForm.GetTrainingSettings();
+            if (nTrainMode != gm.GetTraingingMode())
+            {
+                switch (nTrainMode)
+                {
+                    case 0:
+                        disableTraiToolStripMenuItem_Click(sender, e);
+                        break;
+                    case 1:
+                        stage1HitOrStandToolStripMenuItem_Click(sender, e);
+                        break;
+                    case 2:
+                        stage2HitOrDoubleToolStripMenuItem_Click(sender, e);
+                        break;
+                    case 3:
+                        stage3AceHandsToolStripMenuItem_Click(sender, e);
+                        break;
+                    case 4:
+                        stage4SplittingToolStripMenuItem_Click(sender, e);
+                        break;
+                }//End switch
+            }
         }//End instructionsToolStripMenuItem_Click
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1949,6 +1995,28 @@ namespace BlackJackTrainer
 
             return bMsg;
         }//End bLic
+
+        /// <summary>
+        /// Offers insurance when the dealer's up card is an ace, the table pays insurance and no
+        /// training stage is on (training takes no bets).
+        /// </summary>
+        private void OfferInsurance()
+        {
+            bool bAceFound = false;
+            if (11 != gm.GetDealerSecondCardsValue(ref bAceFound) || !lsGS.GetInsurancePays2to1() || 0 != gm.GetTraingingMode())
+                return;
+
+            using (InsuranceForm lInsuranceForm = new InsuranceForm())
+            {
+                lInsuranceForm.SetInsuranceButtons(lArt.GetButtonToBackgroundImage(0), lArt.GetButtonToBackgroundImage(1));
+                lInsuranceForm.ShowDialog();
+                if (lInsuranceForm.GetInsuranceSelection())
+                {
+                    gm.MakeInsuranceBet();
+                    OutputStartingCards();
+                }
+            }
+        }//End OfferInsurance
 
         /// <summary>
         /// Shows the dealer-check image for nTimeout timer ticks. timer1_Tick counts these down and

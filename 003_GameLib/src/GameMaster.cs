@@ -45,7 +45,7 @@ namespace GameLib
 		private int nMaxPlayerCount;
 		private int bCurrentHand = 1;
 		private string strGFileName = "";
-		private string strDataFolder = "Data";
+		private string strDataFolder = "DATA";
 		private int nHandCount;
 		private bool bPlayingSplitHands;
 		private bool bAutoShuffler;
@@ -62,6 +62,7 @@ namespace GameLib
 		private int nTraingingMode;
 		private bool g_bSoundOnOff = true;
 		private int nSplitCount;
+		private int nDropCardsToPlay;
 
 
 		public GameMaster(sGS lexgmsGS)
@@ -553,6 +554,9 @@ namespace GameLib
 				if (nVal2 == 99) { nVal2 = 21; }
 
 				sc.IncStandDataCount(nTrueCardCount, nHandCount, nVal2, nBaseline, nWinner, bAceFound);           
+				// The hand's cards join the running count, as they do when Winner settles a round at the table.
+				UpdateCardCount();
+				ccc.UpdateRunningCount();
 			}
 
 			Serialize(strGFileName);
@@ -599,6 +603,8 @@ namespace GameLib
 				if (nOrigHand == 99) { nOrigHand = 21; }
 
 				sc.IncHitDataCount(nTrueCardCount, nTablet21, nVal2, nBaseline, nWinner, bAceFound);    
+				UpdateCardCount();
+				ccc.UpdateRunningCount();
 			
 			}
 
@@ -1937,6 +1943,7 @@ namespace GameLib
 			}
 
 			pscVoice.SetWinnerStatus(nPlayerWinCodes);
+			PlayVoiceActionSound();
 
 			UpdateCardCount();
 			ccc.UpdateRunningCount();
@@ -1981,6 +1988,21 @@ namespace GameLib
 		public void PlayCardSound()
 		{
 			pscSound.PlayDropCardSound();
+		}
+
+		public void resetPlayDropCard()
+		{
+			// DealHand deals the four starting cards with no sound; the timer plays one a tick.
+			nDropCardsToPlay = 4;
+		}
+
+		public void PlayDropCardSound()
+		{
+			if (nDropCardsToPlay > 0)
+			{
+				nDropCardsToPlay--;
+				PlayCardSound();
+			}
 		}
 
 		public void PlayGamesSound()

@@ -42,7 +42,7 @@ namespace LicLib
 
     public void SerializeEnc()
     {
-      string strPath = string.Format("{0}\\{1}", rRc.GetDefaultAppPath(), "EncData.dat");
+      string strPath = string.Format("{0}/{1}", rRc.GetDefaultAppPath(), "EncData.dat");
       FileStream fs = new FileStream(strPath, FileMode.OpenOrCreate);
       BinaryFormatter formatter = new BinaryFormatter();
       try
@@ -90,7 +90,7 @@ namespace LicLib
 
       // Construct a BinaryFormatter and use it 
       // to deserialize the data from the stream.
-      string strPath = string.Format("{0}\\{1}", rRc.GetDefaultAppPath(), "EncData.dat");
+      string strPath = string.Format("{0}/{1}", rRc.GetDefaultAppPath(), "EncData.dat");
       bool bResult = false;
       bResult = (CheckFile(strPath));
 

@@ -11,17 +11,17 @@ namespace VoiceLib
 		private const string strPath = @"..\..\..\..\Sounds\Voice\Dealer1\PlaceBets\";
 		private string strlRegPath;
 
-		private const string strSubPath = @"Voice\Dealer1\";
-		private const string strSubPlaceBets = @"PlaceBets\";
-		private const string strSubPlayerWins = @"PlayerWins\";
-		private const string strSubPlayerLost = @"PlayerLost\";
-		private const string strSubPlayerPush = @"PlayerPush\";
-		private const string strSubPlayerBust = @"PlayerBusted\";
-		private const string strSubPlayerBJ = @"PlayerBJ\";
-		private const string strSubDealerBJ = @"DealerBJ\";
-		private const string strSubDealerBust = @"DealerBust\";
-		private const string strSubBadMoves = @"BadMoves\";
-		private const string strSubLuckyMoves = @"LuckyMoves\";
+		private const string strSubPath = @"Voice/Dealer1/";
+		private const string strSubPlaceBets = @"PlaceBets/";
+		private const string strSubPlayerWins = @"PlayerWins/";
+		private const string strSubPlayerLost = @"PlayerLost/";
+		private const string strSubPlayerPush = @"PlayerPush/";
+		private const string strSubPlayerBust = @"PlayerBusted/";
+		private const string strSubPlayerBJ = @"PlayerBJ/";
+		private const string strSubDealerBJ = @"DealerBJ/";
+		private const string strSubDealerBust = @"DealerBust/";
+		private const string strSubBadMoves = @"BadMoves/";
+		private const string strSubLuckyMoves = @"LuckyMoves/";
 
 		private const int nPB_COUNT = 15 ;
 		
@@ -56,7 +56,7 @@ namespace VoiceLib
 		#region Class methods
 		public VoiceClass(string strRegPath)
 		{
-			// strRegPath is joined with no separator, so it must end with a backslash.
+			// strRegPath is joined with no separator, so it must end with a separator.
 			strlRegPath = string.Format("{0}{1}",strRegPath,strSubPath);
 			// All players are created before LoadSoundFiles, which sets their location and loads
 			// them.
@@ -95,8 +95,8 @@ namespace VoiceLib
 		}
 
 		/// <summary>
-		/// Builds each path as base folder + Voice\Dealer1\ + category folder + file name, for
-		/// example "&lt;base&gt;Voice\Dealer1\PlayerWins\pw3.wav". Every category needs files
+		/// Builds each path as base folder + Voice/Dealer1/ + category folder + file name, for
+		/// example "&lt;base&gt;Voice/Dealer1/PlayerWins/pw3.wav". Every category needs files
 		/// numbered 0 to 14.
 		/// </summary>
 		private void LoadSoundFiles()

@@ -10,7 +10,7 @@ namespace ButtonLib
         static int nMaxButtonColors = 6;//there are six different color options ranging from 0-5
         static int nMaxButton = 7;//there are seven different buttons ranging from 0-6
         public string strButtonsPath = "";
-        public const string strSubButtonsPath = "FlatButtons\\";
+        public const string strSubButtonsPath = "FlatButtons/";
         private string[] strBtColor = {"up_gr", "up_rd", "up_bl", "up_gd", "up_yl", "menut_bt_upbl"}; //strings for the button images from the up position
         public Image[] imButtons = new Image[nMaxButtonColors];//the list of images placed on the buttons in the up position
         private string[] strBtDwColor = { "dw_gr", "dw_rd", "dw_bl2", "dw_gd", "dw_yl", "menut_bt_dwbl" };//strings for the button images from the down position
@@ -22,8 +22,8 @@ namespace ButtonLib
 
         public ButtonClass(string strRegPath)
         {
-            // Plain concatenation, so strRegPath must already end in a path separator. "C:\App\"
-            // gives "C:\App\FlatButtons\".
+            // Plain concatenation, so strRegPath must already end in a path separator. "C:/App/"
+            // gives "C:/App/FlatButtons/".
             strButtonsPath = strRegPath + strSubButtonsPath;
             LoadButtonImages();
         }

@@ -32,8 +32,8 @@ namespace RegistryLib
 		{
 			string strArtPath = (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_DEFAULT_PATH, REG_DEFAULT_PATH_DEFAULT);
 			// The trailing separator lets callers append a file name directly. If the whole key is
-			// missing, GetValue returns null and the result is just "\\".
-			strArtPath += "\\";
+			// missing, GetValue returns null and the result is just "/".
+			strArtPath += "/";
 			return strArtPath;
 		}
 
@@ -83,23 +83,23 @@ namespace RegistryLib
 
 		public string GetArtPath()
 		{
-			// Without an ArtPath value, this gives the relative "ART\\".
+			// Without an ArtPath value, this gives the relative "ART/".
 			string strArtPath = (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_ART_PATH, REG_ART_PATH_DEFAULT);
-			strArtPath += "\\";
+			strArtPath += "/";
 			return strArtPath;
 		}
 
 		public string GetSoundPath()
 		{
 			string strSoundPath= (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_SOUND_PATH, REG_SOUND_PATH_DEFAULT);
-			strSoundPath += "\\";
+			strSoundPath += "/";
 			return strSoundPath;
 		}
 		
 		public string GetDataPath()
 		{
 			string strDataPath= (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_DATA_PATH, REG_DATA_PATH_DEFAULT);
-			strDataPath += "\\";
+			strDataPath += "/";
 			return strDataPath;
 		}
 	}

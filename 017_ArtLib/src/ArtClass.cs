@@ -14,13 +14,13 @@ namespace ArtLib
 		///Class Constants
 		public const int nyATOffest = 30;			///Adjusts the display of the cards based upon the @ symbol for the face value
 		/// <summary>
-		/// Folder names appended to the base path; each ends with a backslash so a file name can
+		/// Folder names appended to the base path; each ends with a separator so a file name can
 		/// follow directly.
 		/// </summary>
-		public const String strSubPath = "Table\\";
-		public const String strSubCardPath = "Cards1\\";
-        public const String strSubButtonsPath = "Buttons\\";
-		public const String strSubChipsPath = "Chips\\";
+		public const String strSubPath = "Table/";
+		public const String strSubCardPath = "Cards1/";
+        public const String strSubButtonsPath = "Buttons/";
+		public const String strSubChipsPath = "Chips/";
 		
 		///Local constants
 		private static int nMaxTableTiles = 6;			///Number of different tiles that can appear on the table
@@ -59,6 +59,7 @@ namespace ArtLib
 		public String strChipsPath = "";							///Path to the chips
 
 		private String strlRegPath;									///Base path of the art work files
+		private ButtonLib.ButtonClass lButtons;						///Button images, loaded from the same base path
 
 		private bool bBJ3to2 = true;								///Flag if table pays 3 to 2 for BJ
 		private bool bDealerHS17 = true;							///Flag if Dealer Hits on a soft 17
@@ -213,6 +214,7 @@ namespace ArtLib
 
 			/// Load the card images into the class
 			LoadCardImages();
+			lButtons = new ButtonLib.ButtonClass(strlRegPath);
 			objFontFront = new Font("Microsoft Sans Serif", 14,FontStyle.Bold);
 			objFontShadow = new Font("Microsoft Sans Serif", 14,FontStyle.Bold);
 			
@@ -1048,6 +1050,14 @@ namespace ArtLib
 		public Image GetBetButtons()
 		{
 			return imBetButtons[0];
+		}
+
+		/// <summary>
+		/// Returns the up image of a button colour: 0 green, 1 red, 2 blue, 3 gold, 4 yellow, 5 menu
+		/// </summary>
+		public Image GetButtonToBackgroundImage(int nButtonColor)
+		{
+			return lButtons.GetButtonUpImage(nButtonColor);
 		}
 
 		/// <summary>
