@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Media;
+using System.Threading;
 
 namespace SoundLib
 {
@@ -87,8 +88,17 @@ namespace SoundLib
         {
             if (bPlaySounds)
             {
-                //Play the sound
-                spCardDropLoud.Play();
+                //Play the sound in the background, one at a time: under Mono each Play() runs on a
+                //thread of its own through the player's one device, and two at once crash it.
+                ThreadPool.QueueUserWorkItem(PlayDropCardLoudSync);
+            }
+        }
+
+        private void PlayDropCardLoudSync(object oState)
+        {
+            lock (spCardDropLoud)
+            {
+                spCardDropLoud.PlaySync();
             }
         }
 

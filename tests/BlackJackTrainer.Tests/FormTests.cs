@@ -112,6 +112,12 @@ namespace BlackJackTrainer.Tests
             Assert.Equal(1, gm.CalcSuggestedAction2(ref strMessage, ref dStandLost, ref dStandPush, ref dStandWin,
                 ref dHitLost, ref dHitPush, ref dHitWin, ref dSplit, ref bAceFound, ref nAlternate));
             Assert.True(dStandWin > 0.5);
+
+            // The hands were recorded under the count they were dealt at, not all at a count of 0.
+            dStandWin = 0;
+            gm.pc_8d.GetHandProbabilities(gm.sc.NormalizeTrueCount(2), 20, 6, false, ref dStandLost, ref dStandPush,
+                ref dStandWin, ref dHitLost, ref dHitPush, ref dHitWin);
+            Assert.True(dStandWin > 0.5);
         }
 
         [Fact]
