@@ -898,7 +898,7 @@ namespace BlackJackTrainer
                 if (gm.DealerPeakAce())
                 {
                     ToggleButtons(false);
-                    Stand();
+                    Stand(false);
                     return;
                 }
             }
@@ -906,7 +906,7 @@ namespace BlackJackTrainer
             if (gm.CheckForBlackJack(1))
             {
                 ToggleButtons(false);
-                Stand();
+                Stand(false);
                 return;
             }
 
@@ -949,7 +949,7 @@ namespace BlackJackTrainer
                 {
 
                     ToggleButtons(false);
-                    Stand();
+                    Stand(false);
                     return;
                 }
             }
@@ -957,7 +957,7 @@ namespace BlackJackTrainer
             if (gm.CheckForBlackJack(1))
             {
                 ToggleButtons(false);
-                Stand();
+                Stand(false);
                 return;
             }
 
@@ -1589,10 +1589,14 @@ namespace BlackJackTrainer
         {
             Stand();
         }//End Stand_Click
-        private void Stand()
+        /// <summary>
+        /// bPlayerDecision is false for the automatic Stand at a blackjack, which the exam does
+        /// not score.
+        /// </summary>
+        private void Stand(bool bPlayerDecision = true)
         {
             gm.SetWinnerSuggestedOddsStatus(gm.GetCurrentHand(), 1 == g_nSuggest, g_dSuggestPerc);
-            if (bEXAM_MODE)
+            if (bEXAM_MODE && bPlayerDecision)
             {
                 if (1 == g_nSuggest)//Stand 1
                     lExamForm.IncStand(true);

@@ -61,6 +61,7 @@ namespace GameLib
 		private bool bLicensed;
 		private int nTraingingMode;
 		private bool g_bSoundOnOff = true;
+		private bool g_bVoiceOnOff = true;
 		private int nSplitCount;
 		private int nDropCardsToPlay;
 
@@ -140,11 +141,12 @@ namespace GameLib
 			if (nNewMode == 0)
 			{
 				pscSound.SetSoundsOnOff(g_bSoundOnOff);
-				pscVoice.SetSoundsOnOff(g_bSoundOnOff);
+				pscVoice.SetSoundsOnOff(g_bVoiceOnOff);
 			}
 			if (nNewMode > 0)
 			{
 				g_bSoundOnOff = pscSound.GetSoundOnOff();
+				g_bVoiceOnOff = pscVoice.GetSoundOnOff();
 
 				pscSound.SetSoundsOnOff(false);
 				pscVoice.SetSoundsOnOff(false);
@@ -344,7 +346,7 @@ namespace GameLib
 					AcePercentage = HitPercentage;
 				}
 
-				bSplittable = IsPlayerHandSplittable(1);
+				bSplittable = IsPlayerHandSplittable(bCurrentHand);
 
 				if (bSplittable)
 				{
@@ -501,10 +503,11 @@ namespace GameLib
 		{
 			try
 			{
-				System.IO.FileStream fs = new System.IO.FileStream(strFileName,System.IO.FileMode.Open);
-				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter frmt = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-				lsc = (SimulationClass) frmt.Deserialize(fs);
-				fs.Close();
+				using (System.IO.FileStream fs = new System.IO.FileStream(strFileName,System.IO.FileMode.Open))
+				{
+					System.Runtime.Serialization.Formatters.Binary.BinaryFormatter frmt = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					lsc = (SimulationClass) frmt.Deserialize(fs);
+				}
 
 				return true;
 			}
@@ -698,7 +701,7 @@ namespace GameLib
 						if (true == g_bSoundOnOff)
 						{
 							pscSound.SetSoundsOnOff(true);
-							pscVoice.SetSoundsOnOff(true);
+							pscVoice.SetSoundsOnOff(g_bVoiceOnOff);
 						}
 
 						break;
@@ -722,7 +725,7 @@ namespace GameLib
 						if (true == g_bSoundOnOff)
 						{
 							pscSound.SetSoundsOnOff(true);
-							pscVoice.SetSoundsOnOff(true);
+							pscVoice.SetSoundsOnOff(g_bVoiceOnOff);
 						}
 
 						break;
@@ -743,7 +746,7 @@ namespace GameLib
 						if (true == g_bSoundOnOff)
 						{
 							pscSound.SetSoundsOnOff(true);
-							pscVoice.SetSoundsOnOff(true);
+							pscVoice.SetSoundsOnOff(g_bVoiceOnOff);
 						}
 
 						break;
@@ -764,7 +767,7 @@ namespace GameLib
 						if (true == g_bSoundOnOff)
 						{
 							pscSound.SetSoundsOnOff(true);
-							pscVoice.SetSoundsOnOff(true);
+							pscVoice.SetSoundsOnOff(g_bVoiceOnOff);
 						}
 
 						break;
@@ -1367,7 +1370,7 @@ namespace GameLib
 
 			if ((nCardsDealt == 21) && (nPlayerCardChoice == 2))
 			{
-				if ((bAceFoundRet == true) && (GetSplitCount() == 0))
+				if ((bAceFoundRet == true) && (GetSplitCount() == 0 || bPlayer == 0))
 				{
 					nCardsDealt = 99;
 				}
@@ -1411,7 +1414,11 @@ namespace GameLib
 			
 			dc.GetCardValuebyPos(nPos1, ref nTempPos1);
 			dc.GetCardValuebyPos(nPos2, ref nTempPos2);
-			nRetValue = nTempPos1 + nTempPos2 ;
+			nRetValue = CardVal[nTempPos1] + CardVal[nTempPos2];
+			if (nRetValue > 21)
+			{
+				nRetValue -= 10;
+			}
 
 			return nRetValue;
 		}
@@ -1529,6 +1536,10 @@ namespace GameLib
 			}
 
 			nRealCount = GetPlayerRealCardsValue(bPlayer, ref bAceFound, ref nnLocalCardsDealt);
+			if (bFirstCardOnly)
+			{
+				nRealCount = GetSingleCardValue(bPlayer, 0, ref bAceFound);
+			}
 			if (nRealCount == 99)
 			{
 				nRealCount = 21;
@@ -1614,7 +1625,7 @@ namespace GameLib
 			{
 				GetFullPlayerCardsStr(bPlayer, ref strMessage, false);
 			}
-			else
+			else if (bDealer18isok)
 			{
 				GetFullPlayerCardsStr(bPlayer, ref strMessage, true);
 			}
@@ -1780,7 +1791,10 @@ namespace GameLib
 			}
 
 			UpdateCardCount();
-			nHandsPlayed++;
+			if (nTraingingMode == 0)
+			{
+				nHandsPlayed++;
+			}
 		}
 
 		public bool SetCurrentCardOwner(int bOwner)

@@ -210,8 +210,11 @@ namespace DeckLib
 			// gets current card pointed by current deck model
 			// nCardDeckPos represents the current data of the object array
 			nxCardPointer = nCardPointer;
-			// No bounds check here; once DealNextCard has moved the pointer to nCardCount this
-			// reads one past the end and throws IndexOutOfRangeException.
+			// Once DealNextCard has moved the pointer to nCardCount no card is left to read.
+			if (nCardPointer >= nCardCount)
+			{
+				return false;
+			}
 			nCardDeckPos = nCardArray[nCardPointer];
 			return true;
 		}
@@ -229,6 +232,11 @@ namespace DeckLib
 
 			// get the name of the card that is ready to deliver to the player 
 			// out of the one in the deck (whether single or multiple decks)
+			if (nCardPointer >= nCardCount)
+			{
+				// every card has been dealt
+				return false;
+			}
 			nHoldPointer = nCardArray[nCardPointer];
 
 			strCurrCard = strCardNamebySequence[nHoldPointer];
@@ -353,8 +361,7 @@ namespace DeckLib
 			nlocalpointer = nCardPointer;
 
 			// Fraction of the shoe still undealt times deck count, rounded; e.g. 6 decks, 312
-			// cards, pointer 104 gives 6 * (1 - 1/3) = 4, so 3 is returned. The final -1 makes a
-			// full shoe report one less than its deck count.
+			// cards, pointer 104 gives 6 * (1 - 1/3) = 4, so 4 is returned.
 			fTotalPercentage = 1 - ((float)nlocalpointer / (float)nCardCount);
 
 			fTotalPercentage = nLocalDeckCount * fTotalPercentage;
@@ -363,7 +370,7 @@ namespace DeckLib
 			// becomes 4.
 			nReturnDeckCard = Convert.ToInt32(fTotalPercentage);
 
-			return nReturnDeckCard - 1;
+			return nReturnDeckCard;
 		}
 
 		public int GetCardPositionPercentage()

@@ -45,7 +45,7 @@ namespace BettingLib
             {
                 //If the user does not have enough money to meet the current Min_Chip_Value, then set the
                 //Table Min to the amount of Currency that the User currently has
-                nTable_Min = Convert.ToInt32(nPlayerMoney);
+                nTable_Min = (int)nPlayerMoney;
             }
             else
             {
@@ -166,9 +166,9 @@ namespace BettingLib
         //Handles the Player's Decision to Double Down
         public bool PlayerDoublesDown(int nPlayer)
         {
-            // The starting bet was already taken out by MakeBet, so the bankroll must hold twice
-            // the starting bet before this second stake counts as fully covered.
-            if (nPlayerMoney >= nStartingBet + nStartingBet)
+            // The starting bet was already taken out by MakeBet, so the bankroll only has to hold
+            // this second stake.
+            if (nPlayerMoney >= nStartingBet)
             {
                 //Player has enough money to cover the Double Bet
                 nPlayerMoney -= nStartingBet; //Take away from Player's Money
@@ -326,8 +326,9 @@ namespace BettingLib
             if (bDealerBlackJack == true && 0 < nInsuranceBet[nPlayer])
             {
                 //Player Wins when the Dealer has BLACKJACK and an Insurance Bet was made
-                dPayout[nPlayer] = nInsuranceBet[nPlayer] * 2; //Player Wins 2x the amount he made in the Insurance Bet
-                nPlayerMoney += dPayout[nPlayer]; //Add to the Player's Money Count
+                dPayout[nPlayer] += nInsuranceBet[nPlayer] * 2; //Player Wins 2x the amount he made in the Insurance Bet
+                // The insurance stake left the bankroll when it was placed: it comes back with the win.
+                nPlayerMoney += nInsuranceBet[nPlayer] * 3; //Add to the Player's Money Count
             }
         }
     }

@@ -44,10 +44,8 @@ namespace GarriVik
         #region UIFunctions
         public void SetInsuranceSuggestedButtons()
         {
-            // Both buttons get the first image, so the second image stored by SetInsuranceButtons
-            // is not shown here.
             btYesIns.Image = imInsurButtons[0];
-            btNoIns.Image = imInsurButtons[0];
+            btNoIns.Image = imInsurButtons[1];
         }
         /// <summary>
         /// Call after construction, since it writes images straight onto the buttons.

@@ -239,9 +239,9 @@ namespace GarriVik
 
         private void PlayClick_Low_Form()
         {
-            // PlaySync blocks the UI thread until the sound ends, so the highlight and repaint
-            // wait for it.
-            spClick_Low.PlaySync();
+            // Played on a pool thread, one at a time, so the highlight and repaint do not wait
+            // for the sound.
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate { lock (spClick_Low) { spClick_Low.PlaySync(); } });
         }
         public int GetTrainingSettings()
         {

@@ -142,8 +142,8 @@ namespace SoundLib
             {
                 string strMessage = string.Format("Failed to find the required sound files.\nPlease reinstall Jordan Vegas Blackjack.\n{0}", fnfEx.Message);
                 MessageBox.Show(strMessage);
-                // Exits with code 0 even though startup failed.
-                System.Environment.Exit(0);
+                // Startup failed: the process ends with a failure code.
+                System.Environment.Exit(1);
             }
         }
     }

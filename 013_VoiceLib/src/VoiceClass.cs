@@ -163,7 +163,7 @@ namespace VoiceLib
 				string errMsg;
 				errMsg = string.Format("Failed to find the required sound files.\nPlease reinstall Royal Felt Blackjack.");
 				MessageBox.Show(errMsg);
-				System.Environment.Exit(0);
+				System.Environment.Exit(1);
 			}
 		}
 		public bool SetWinnerStatus(int[] nPlayerWinCodes)

@@ -83,22 +83,23 @@ namespace RegistryLib
 
 		public string GetArtPath()
 		{
-			// Without an ArtPath value, this gives the relative "ART/".
-			string strArtPath = (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_ART_PATH, REG_ART_PATH_DEFAULT);
+			// Without an ArtPath value, or without the key (GetValue then returns null), this gives
+			// the relative "ART/".
+			string strArtPath = (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_ART_PATH, REG_ART_PATH_DEFAULT) ?? REG_ART_PATH_DEFAULT;
 			strArtPath += "/";
 			return strArtPath;
 		}
 
 		public string GetSoundPath()
 		{
-			string strSoundPath= (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_SOUND_PATH, REG_SOUND_PATH_DEFAULT);
+			string strSoundPath= (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_SOUND_PATH, REG_SOUND_PATH_DEFAULT) ?? REG_SOUND_PATH_DEFAULT;
 			strSoundPath += "/";
 			return strSoundPath;
 		}
 		
 		public string GetDataPath()
 		{
-			string strDataPath= (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_DATA_PATH, REG_DATA_PATH_DEFAULT);
+			string strDataPath= (string)Microsoft.Win32.Registry.GetValue(strRegKeyName, REG_DATA_PATH, REG_DATA_PATH_DEFAULT) ?? REG_DATA_PATH_DEFAULT;
 			strDataPath += "/";
 			return strDataPath;
 		}

@@ -980,18 +980,17 @@ namespace ArtLib
 		/// <summary>
 		/// Sets the number of hands, adjusts the card locations
 		/// </summary>
-		/// <param name="nHands">Number of hands, between 1 and 6</param>
+		/// <param name="nHands">Number of hands, between 1 and 5</param>
 		/// <returns></returns>
 		public bool SetHandsInPlay(int nHands)
 		{
 			nHandsinPlay = nHands;
 
-            // Spreads the hands across 800 pixels. With 2 hands the gap is 266, giving x = 193,
-            // 459 and 725. The loop writes up to index nHands + 1, so only nHands up to 4 stays
-            // inside the six slots.
+            // Spreads the hands across 800 pixels. With 2 hands the gap is 266, giving x = 193
+            // and 459. Slot 0 is the dealer's, so the hands fill slots 1 to 5.
             int nCardGap = 800 / (nHandsinPlay + 1);
 
-			for(int i = 1; i <= nHandsinPlay+1; i++)
+			for(int i = 1; i <= nHandsinPlay; i++)
 			{
                 this.nxCardCoord[i] = (nCardGap * i) - nxCard;
 			}

@@ -138,9 +138,9 @@ namespace SoundLib
 			    String strMessage = String.Format("Failed to find the required sound files.\nPlease reinstall BlackJack Master.");
 			    MessageBox.Show(strMessage);
 
-			    // Exit code 0 ends the whole process even though loading failed, so callers never
-			    // see a half-loaded instance.
-			    Environment.Exit(0);
+			    // Ends the whole process with a failure code, so callers never see a half-loaded
+			    // instance.
+			    Environment.Exit(1);
 		    }
 
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using GameLib;
 using Xunit;
@@ -69,6 +70,58 @@ namespace BlackJackTrainer.Tests
                 Assert.Equal("1", Find<Label>(lExamForm, "lbHandCount").Text);
                 Assert.False(lExamForm.GetExamMode());
             }
+        }
+
+        [Fact]
+        public void TheAutomaticStandAtABlackJackIsNoExamDecision()
+        {
+            // The dialogs the table opens are answered as a user would: the rules with the exam
+            // on and OK, an insurance offer with No.
+            EventHandler fnAnswer = (sender, e) =>
+            {
+                foreach (Form lForm in Application.OpenForms)
+                {
+                    if (lForm is SettingsForm)
+                    {
+                        ((SettingsForm)lForm).sflsGS.SetExamMode(true);
+                        Find<Button>(lForm, "btOK").PerformClick();
+                        return;
+                    }
+                    if (lForm is GarriVik.InsuranceForm)
+                    {
+                        Find<Button>(lForm, "btNoIns").PerformClick();
+                        return;
+                    }
+                }
+            };
+            Application.Idle += fnAnswer;
+            try
+            {
+                using (BlackJackTrainer lTable = new BlackJackTrainer())
+                {
+                    // Place Bet until the player is dealt a blackjack, which stands by itself.
+                    MethodInfo miPlaceBet = typeof(BlackJackTrainer).GetMethod("PlaceBet", BindingFlags.NonPublic | BindingFlags.Instance);
+                    for (int nDeal = 0; nDeal < 400 && !lTable.gm.CheckForBlackJack(1); nDeal++)
+                        miPlaceBet.Invoke(lTable, null);
+                    Assert.True(lTable.gm.CheckForBlackJack(1));
+
+                    lTable.lExamForm.UpdateUI();
+                    Assert.Equal("0 / 0", Find<Label>(lTable.lExamForm, "lbStandScore").Text);
+                    Assert.NotEqual("0", Find<Label>(lTable.lExamForm, "lbHandCount").Text);
+                }
+            }
+            finally
+            {
+                Application.Idle -= fnAnswer;
+            }
+        }
+
+        [Fact]
+        public void FiveHandsAreSpreadAcrossTheTable()
+        {
+            ArtLib.ArtClass lArt = new ArtLib.ArtClass("ART/", false);
+            Assert.True(lArt.SetHandsInPlay(5));
+            Assert.True(lArt.nxCardCoord[1] < lArt.nxCardCoord[5] && lArt.nxCardCoord[5] < 800);
         }
 
         [Fact]

@@ -87,6 +87,16 @@ namespace BlackJackTrainer.Tests
             gm.SetPlayerinHand(1, false);
             Assert.False(gm.GetAnyPlayersinHands());
 
+            // The hand is listed with all three cards before its total; the dealer, before the
+            // stand, with the first card and that card's value alone.
+            string[] strCards = new string[20];
+            bool bDealerShown = false;
+            Assert.True(gm.GetPlayerCardsStr(1, ref strCards, ref bDealerShown));
+            Assert.StartsWith("Queen", strCards[2]);
+            Assert.Equal("Hand 1: Hand Count = 30", strCards[4]);
+            Assert.True(gm.GetPlayerCardsStr(0, ref strCards, ref bDealerShown));
+            Assert.Equal("Hand 0: Hand Count = 2", strCards[2]);
+
             Assert.Equal((int)eFindWinnerMessage.ePlayerLost, Settle(gm)[1]);
             Assert.Equal(2495, gm.GetPlayerBankroll(1));
         }
@@ -117,6 +127,15 @@ namespace BlackJackTrainer.Tests
             Assert.Equal(30, HandValue(gm, 1));
             Assert.Equal((int)eFindWinnerMessage.ePlayerLost, Settle(gm)[1]);
             Assert.Equal(2490, gm.GetPlayerBankroll(1));
+
+            // A bank that covers the second stake, though not two more, doubles in full.
+            gm = NewGame(1);
+            gm.RaiseCurrentBet(5);
+            DealTestShoe(gm);
+            Assert.Equal(1495, gm.GetPlayerBankroll(1));
+            gm.PlayerDoublesDown();
+            Assert.Equal(1005, gm.GetCurrentDoubleBet(1));
+            Assert.Equal(490, gm.GetPlayerBankroll(1));
         }
 
         [Fact]
@@ -156,7 +175,7 @@ namespace BlackJackTrainer.Tests
         [Fact]
         public void SettledCardsJoinTheRunningCountAndTheTrueCountDividesByDecksLeft()
         {
-            GameMaster gm = NewGame(4);
+            GameMaster gm = NewGame(2);
             DealTestShoe(gm);
             // Shown at the deal: three Queens; the dealer's hole card (2) is not counted yet.
             Assert.Equal(-3, gm.GetCurrentHandCardCount());
@@ -165,12 +184,12 @@ namespace BlackJackTrainer.Tests
             gm.PlayerStands();
             Settle(gm);
 
-            // 2 counts +1, four Queens -1 each; three of four decks are left.
+            // 2 counts +1, four Queens -1 each; both decks are still there (5 of 104 cards dealt).
             int nTrueCount = 0;
             int nDecksRemaining = 0;
             gm.GetTrueCardCount(ref nTrueCount, ref nDecksRemaining);
             Assert.Equal(-3, gm.GetRunningCardCount());
-            Assert.Equal(3, nDecksRemaining);
+            Assert.Equal(2, nDecksRemaining);
             Assert.Equal(-1, nTrueCount);
         }
 
@@ -200,7 +219,7 @@ namespace BlackJackTrainer.Tests
         }
 
         [Fact]
-        public void InsuranceAgainstADealerBlackJackComesBackDouble()
+        public void InsuranceAgainstADealerBlackJackPaysTwoToOne()
         {
             GameMaster gm = NewGame(1);
             bool bAceFound = false;
@@ -213,7 +232,8 @@ namespace BlackJackTrainer.Tests
             // The dealer's blackjack ends the hand through Stand, as at the table.
             gm.PlayerStands();
             Assert.Equal((int)eFindWinnerMessage.eDealerWinsBlackJack, Settle(gm)[1]);
-            Assert.Equal(dBank + 2, gm.GetPlayerBankroll(1));
+            // The 2 staked come back with 4 won.
+            Assert.Equal(dBank + 4, gm.GetPlayerBankroll(1));
         }
 
         [Theory]
@@ -251,8 +271,21 @@ namespace BlackJackTrainer.Tests
                         break;
                 }
             }
-            // Training takes no bets.
+            // Training takes no bets, and its deals are no hands played.
             Assert.Equal(2500, gm.GetPlayerBankroll(1));
+            Assert.Equal(0, gm.GetHandsPlayed());
+        }
+
+        [Fact]
+        public void AShoeDealtToTheEndHasNoCurrentCard()
+        {
+            DeckLib.DeckClass dc = new DeckLib.DeckClass(1);
+            for (int nCard = 0; nCard < 52; nCard++)
+                Assert.True(dc.DealNextCard());
+
+            string strCard = "";
+            Assert.False(dc.GetCurrentCardName(ref strCard));
+            Assert.Equal(0, dc.GetDecksRemaining());
         }
 
         [Fact]
