@@ -7,5 +7,5 @@ cd "$(dirname "$0")" || exit 1
 if ! grep -q '^ *[0-9]' /proc/asound/cards 2>/dev/null; then
     export ALSA_CONFIG_PATH=/usr/share/alsa/alsa.conf:$PWD/stubs/asound.conf
 fi
-dotnet build -c Release -v q -nologo 001_BlackJackTrainer/BlackJackTrainer.csproj || exit 1
-cd 001_BlackJackTrainer/bin/Release/net48 && exec mono BlackJackTrainer.exe "$@"
+dotnet build -c Release -v q -nologo src/BlackJackTrainer/BlackJackTrainer.csproj || exit 1
+cd src/BlackJackTrainer/bin/Release/net48 && exec mono BlackJackTrainer.exe "$@"
