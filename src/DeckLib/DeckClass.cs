@@ -59,12 +59,12 @@ namespace DeckLib
 		private int[] nCardValbySequence = new int[MAX_CARDS];
 
 
-		public DeckClass(int bDeckCount)
+		public DeckClass(int nDeckCount)
 		{
 			// create the "dealer" that knows all objects about a card deck
-			nCardCount = bDeckCount * MAX_CARDS;
+			nCardCount = nDeckCount * MAX_CARDS;
 			nCardArray = new int[nCardCount];
-			nLocalDeckCount = bDeckCount;
+			nLocalDeckCount = nDeckCount;
 
 			// initial set of name arrays
 			ResetCardDeckNamesArray();
@@ -101,7 +101,7 @@ namespace DeckLib
 
 			// Fixed test layout with the pointer at 0: odd positions 1, 3, 5, 7 get sequence 10,
 			// 23, 36, 49, which is the same value (index 10, Queen) in all four suits.
-			nCardArray[1] = MAX_DECKS;
+			nCardArray[1] = 10;
 			nCardArray[3] = 23;
 			nCardArray[5] = 36;
 			nCardArray[7] = 49;
@@ -114,7 +114,7 @@ namespace DeckLib
 			nCardPointer = 0;
 
 			// Same four Queens as SetMultiSplitDeck, but placed together in positions 1 to 4.
-			nCardArray[1] = MAX_DECKS;
+			nCardArray[1] = 10;
 			nCardArray[2] = 23;
 			nCardArray[3] = 36;
 			nCardArray[4] = 49;
@@ -262,13 +262,13 @@ namespace DeckLib
 			return true;
 		}
 
-		public int GetCardPos(int bcard)
+		public int GetCardPos(int nCard)
 		{
 			// The range is one deck (0-51) rather than the whole shoe, and 99 is returned as an
 			// out-of-range marker instead of false.
-			if ((bcard >= 0) && (bcard < MAX_CARDS))
+			if ((nCard >= 0) && (nCard < MAX_CARDS))
 			{
-				return nCardArray[bcard];
+				return nCardArray[nCard];
 			}
 			return 99;
 		}
@@ -276,7 +276,7 @@ namespace DeckLib
 		public bool ShuffleCardArray()
 		{
 
-			int bRandValue = 0;
+			int nRandValue = 0;
 			int nTempHolder = 0;
 			int HoldCount;
 			int HoldRpt;
@@ -300,17 +300,17 @@ namespace DeckLib
 					//  pick a random position among all cards
 					//   swap the value for such random number with the current value pointed by
 					//   HoldCount
-					bRandValue = rRandom.Next(nCardCount);
+					nRandValue = rRandom.Next(nCardCount);
 
 					// store the value pointed by HoldCOunt temporarily
 					nTempHolder = nCardArray[HoldCount];
 
-					// swap the value pointed by HoldCount with the one of pointer bRandValue
-					nCardArray[HoldCount] = nCardArray[bRandValue];
+					// swap the value pointed by HoldCount with the one of pointer nRandValue
+					nCardArray[HoldCount] = nCardArray[nRandValue];
 
 					// return the value temporarily stored in nTempHolder back in position pointed by
-					// bRandValue
-					nCardArray[bRandValue] = nTempHolder;
+					// nRandValue
+					nCardArray[nRandValue] = nTempHolder;
 				}
 			}
 			return true;
@@ -356,13 +356,10 @@ namespace DeckLib
 		{
 			int nReturnDeckCard = 0;
 			float fTotalPercentage = 0;
-			int nlocalpointer;
-
-			nlocalpointer = nCardPointer;
 
 			// Fraction of the shoe still undealt times deck count, rounded; e.g. 6 decks, 312
 			// cards, pointer 104 gives 6 * (1 - 1/3) = 4, so 4 is returned.
-			fTotalPercentage = 1 - ((float)nlocalpointer / (float)nCardCount);
+			fTotalPercentage = 1 - ((float)nCardPointer / nCardCount);
 
 			fTotalPercentage = nLocalDeckCount * fTotalPercentage;
 
@@ -379,7 +376,7 @@ namespace DeckLib
 			float fTotalPercentage = 0;
 
 			// Share of the shoe already dealt, 0 to 100; e.g. 104 of 312 cards gives 33.
-			fTotalPercentage = (float)nCardPointer / (float)nCardCount;
+			fTotalPercentage = (float)nCardPointer / nCardCount;
 
 			// report the rounded percentage ...
 			nReturnDeckCard = Convert.ToInt32(fTotalPercentage * 100);
