@@ -43,7 +43,7 @@ namespace GameLib
 		private int[,] DeckTable = new int[4,13];
 		private int nMaxSplitCount;
 		private int nMaxPlayerCount;
-		private int bCurrentHand = 1;
+		private int nCurrentHand = 1;
 		private string strGFileName = "";
 		private string strDataFolder = "DATA";
 		private int nHandCount;
@@ -324,7 +324,7 @@ namespace GameLib
 
 			string strRetMessage = "";
 
-			nHandCount = GetPlayerRealCardsValue(bCurrentHand, ref bAceFound, ref nxCardsDealt);
+			nHandCount = GetPlayerRealCardsValue(nCurrentHand, ref bAceFound, ref nxCardsDealt);
 
 			if (nHandCount == 99) { nHandCount = 21; }
 
@@ -346,7 +346,7 @@ namespace GameLib
 					AcePercentage = HitPercentage;
 				}
 
-				bSplittable = IsPlayerHandSplittable(bCurrentHand);
+				bSplittable = IsPlayerHandSplittable(nCurrentHand);
 
 				if (bSplittable)
 				{
@@ -522,7 +522,7 @@ namespace GameLib
 		public void RunAutoStandTest(double dStopCount)
 		{
 			bool bAceFound = false;
-			bool bxCardsDealt = false;
+			bool bDealerAceFound = false;
 			double dLocalStopCount = 0;
 			int nWinner = 0;
 			int nTrueCardCount = 0;
@@ -547,7 +547,7 @@ namespace GameLib
 				RunNextHand();
 				nCurrenthand = GetCurrentHand();
 				nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
-				nVal2 = GetDealerFirstCardsValue(ref bxCardsDealt);
+				nVal2 = GetDealerFirstCardsValue(ref bDealerAceFound);
 
 				PlayerStands();
 				nWinner = GetWinnerCode(1);
@@ -568,7 +568,7 @@ namespace GameLib
 		public void RunAutoHitTest(double dStopCount)
 		{
 			bool bAceFound = false;
-			bool bxCardsDealt = false;
+			bool bDealerAceFound = false;
 			double dLocalStopCount = 0;
 			int nWinner = 0;
 			int nTrueCardCount = 0;
@@ -576,7 +576,7 @@ namespace GameLib
 			int nOrigHand = 0;
 			int nVal2 = 0;
 			int nCurrenthand = 0;
-			int nTablet21 = 0;
+			int nHandCount = 0;
 			int nxCardsDealt = 0;
 
 			int nBaseline = lgmsGS.GetNumberofDecks();
@@ -593,19 +593,19 @@ namespace GameLib
 
 				RunNextHand();
 				nCurrenthand = GetCurrentHand();
-				nTablet21 = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
+				nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 				nOrigHand = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
-				nVal2 = GetDealerFirstCardsValue(ref bxCardsDealt);
+				nVal2 = GetDealerFirstCardsValue(ref bDealerAceFound);
 
 				PlayerHits(nCurrenthand);
 				PlayerStands();
 				nWinner = GetWinnerCode(1);
 				GetTrueCardCount(ref nTrueCardCount, ref nDecksRemaining);
 
-				if (nTablet21 == 99) { nTablet21 = 21; }
+				if (nHandCount == 99) { nHandCount = 21; }
 				if (nOrigHand == 99) { nOrigHand = 21; }
 
-				sc.IncHitDataCount(nTrueCardCount, nTablet21, nVal2, nBaseline, nWinner, bAceFound);    
+				sc.IncHitDataCount(nTrueCardCount, nHandCount, nVal2, nBaseline, nWinner, bAceFound);    
 				UpdateCardCount();
 				ccc.UpdateRunningCount();
 			
@@ -668,7 +668,7 @@ namespace GameLib
 
 		public void RunNextHand2()
 		{
-			bool bxCardsDealt = false;
+			bool bAceFound = false;
 			int nHandCount = 0;
 			int nxCardsDealt = 0;
 
@@ -686,14 +686,14 @@ namespace GameLib
 				{
 					case 1:
 					{
-						nHandCount = GetPlayerRealCardsValue(1, ref bxCardsDealt, ref nxCardsDealt);
+						nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 
-						while ((nHandCount <= 11 || bxCardsDealt == true || 
-							GetPlayerinHand(bCurrentHand) == false || 
-							IsPlayerHandSplittable(bCurrentHand) == true) )
+						while ((nHandCount <= 11 || bAceFound == true || 
+							GetPlayerinHand(nCurrentHand) == false || 
+							IsPlayerHandSplittable(nCurrentHand) == true) )
 						{
 							RunNextHand();
-							nHandCount = GetPlayerRealCardsValue(1, ref bxCardsDealt, ref nxCardsDealt);
+							nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 						}
 
 						ResetAllSounds();
@@ -709,15 +709,15 @@ namespace GameLib
 					case 2:
 					{
 
-						nHandCount = GetPlayerRealCardsValue(1, ref bxCardsDealt, ref nxCardsDealt);
+						nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 
-						while ((nHandCount > 11 || bxCardsDealt == true || 
-							GetPlayerinHand(bCurrentHand) == false || 
-							IsPlayerHandSplittable(bCurrentHand) == true) )
+						while ((nHandCount > 11 || bAceFound == true || 
+							GetPlayerinHand(nCurrentHand) == false || 
+							IsPlayerHandSplittable(nCurrentHand) == true) )
 							
 						{
 							RunNextHand();
-							nHandCount = GetPlayerRealCardsValue(1, ref bxCardsDealt, ref nxCardsDealt);
+							nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 						}
 
 						ResetAllSounds();
@@ -732,13 +732,13 @@ namespace GameLib
 					}
 					case 3:
 					{
-						GetPlayerRealCardsValue(1, ref bxCardsDealt, ref nxCardsDealt);
+						GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 
-						while ((bxCardsDealt == false || 
-							GetPlayerinHand(bCurrentHand) == false) )
+						while ((bAceFound == false || 
+							GetPlayerinHand(nCurrentHand) == false) )
 						{
 							RunNextHand();
-							GetPlayerRealCardsValue(1, ref bxCardsDealt, ref nxCardsDealt);
+							GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 						}
 
 						ResetAllSounds();
@@ -754,12 +754,12 @@ namespace GameLib
 					case 4:
 					{
 
-						bool bLocalSplittable = IsPlayerHandSplittable(bCurrentHand);
+						bool bLocalSplittable = IsPlayerHandSplittable(nCurrentHand);
 
-						while (bLocalSplittable == false || GetPlayerinHand(bCurrentHand) == false)
+						while (bLocalSplittable == false || GetPlayerinHand(nCurrentHand) == false)
 						{
 							RunNextHand();
-							bLocalSplittable = IsPlayerHandSplittable(bCurrentHand);
+							bLocalSplittable = IsPlayerHandSplittable(nCurrentHand);
 						}
 
 						ResetAllSounds();
@@ -898,32 +898,32 @@ namespace GameLib
 		}
 	
 
-		public bool GetPlayerSingleCard(int bPlayer, int nCard, ref int bValues, ref int bSuites)
+		public bool GetPlayerSingleCard(int nPlayer, int nCard, ref int nValue, ref int nSuite)
 		{
-			if ((bPlayer < 0) || (bPlayer > 6) || (nCard < 0) || (nCard > 1))
+			if ((nPlayer < 0) || (nPlayer > 6) || (nCard < 0) || (nCard > 1))
 			{
 				return false;
 			}
 
 			int nPosTemp = 0;
 
-			nPosTemp = pc.GetPlayerCardPos(bPlayer, nCard);
+			nPosTemp = pc.GetPlayerCardPos(nPlayer, nCard);
 
 			if (255 == nPosTemp)
 			{
-				bValues = 255;
+				nValue = 255;
 				return false;
 			}
 
-			dc.GetCardValuebyPos(nPosTemp, ref bValues);
-			dc.GetCardSuitebyPos(nPosTemp, ref bSuites);
+			dc.GetCardValuebyPos(nPosTemp, ref nValue);
+			dc.GetCardSuitebyPos(nPosTemp, ref nSuite);
 
 			return true;
 		}
 
-		public bool GetPlayerCards(int bPlayer, ref int[] bValues, ref int[] bSuites)
+		public bool GetPlayerCards(int nPlayer, ref int[] nValues, ref int[] nSuites)
 		{
-			if ((bPlayer < 0) || (bPlayer > 6))
+			if ((nPlayer < 0) || (nPlayer > 6))
 			{
 				return false;
 			}
@@ -933,16 +933,16 @@ namespace GameLib
 			for (int nxCardsDealt = 0; nxCardsDealt < 16; nxCardsDealt++)
 			{
 
-				nPosTemp = pc.GetPlayerCardPos(bPlayer, nxCardsDealt);
+				nPosTemp = pc.GetPlayerCardPos(nPlayer, nxCardsDealt);
 
 				if (255 == nPosTemp)
 				{
-					bValues[nxCardsDealt] = 255;
+					nValues[nxCardsDealt] = 255;
 					break;
 				}
 
-				dc.GetCardValuebyPos(nPosTemp, ref bValues[nxCardsDealt]);
-				dc.GetCardSuitebyPos(nPosTemp, ref bSuites[nxCardsDealt]);
+				dc.GetCardValuebyPos(nPosTemp, ref nValues[nxCardsDealt]);
+				dc.GetCardSuitebyPos(nPosTemp, ref nSuites[nxCardsDealt]);
 				
 			}
 
@@ -952,17 +952,17 @@ namespace GameLib
 
 		public void ResetCurrentHand()
 		{
-			bCurrentHand = 1;
+			nCurrentHand = 1;
 		}
 
 		public void IncCurrentHand()
 		{
-			bCurrentHand++;
+			nCurrentHand++;
 		}
 
 		public int GetCurrentHand()
 		{
-			return bCurrentHand;
+			return nCurrentHand;
 		}
 
 		private void DealerWinsHand()
@@ -1026,16 +1026,13 @@ namespace GameLib
 
 		public float GetWinPercent()
 		{
-			int numerator = nHandsWon;
-			int denominator = nHandsPlayed;
-
 			if(nHandsPlayed == 0)
 			{
 				fWinPerc = 0;
 			}
 			else
 			{
-				fWinPerc = (float)numerator/(float)denominator;
+				fWinPerc = (float)nHandsWon/nHandsPlayed;
 			}
 
 			return fWinPerc;
@@ -1050,9 +1047,9 @@ namespace GameLib
 		{
 			
 			int	nDealerCount = 0;
-			bool bxCardsDealt = false;
+			bool bAceFound = false;
 			int nResult = 255;
-			int	nCardsDealt = 0;
+			int	nPlayerCount = 0;
 			int	nxCardsDealt = 0;
 
 			bool bLocalDealerBlackJackFound = false;
@@ -1064,21 +1061,21 @@ namespace GameLib
 			}
 			else
 			{
-				nDealerCount = GetPlayerRealCardsValue(0, ref bxCardsDealt, ref nxCardsDealt);
+				nDealerCount = GetPlayerRealCardsValue(0, ref bAceFound, ref nxCardsDealt);
 
 				if (nDealerCount == 99)
 				{
 					bLocalDealerBlackJackFound = true;
 				}
 
-				nCardsDealt = GetPlayerRealCardsValue(nPlayer, ref bxCardsDealt, ref nxCardsDealt);
+				nPlayerCount = GetPlayerRealCardsValue(nPlayer, ref bAceFound, ref nxCardsDealt);
 				
-				if ((nCardsDealt == 99) && (nDealerCount == 99)) 
+				if ((nPlayerCount == 99) && (nDealerCount == 99)) 
 				{ 
 					nResult = (int)eFindWinnerMessage.ePush;
 					PlayerPushesBet(nPlayer, bLocalDealerBlackJackFound);
 				}
-				else if (nCardsDealt == 99) 
+				else if (nPlayerCount == 99) 
 				{ 
 					nResult = (int)eFindWinnerMessage.ePlayerWinsBlackJack;
 					PlayerWinsBet(nPlayer, true, bLocalDealerBlackJackFound);
@@ -1090,7 +1087,7 @@ namespace GameLib
 					PlayerLostBet(nPlayer, bLocalDealerBlackJackFound);
 					DealerWinsHand();
 				}
-				else if (nCardsDealt > 21) 
+				else if (nPlayerCount > 21) 
 				{ 
 					nResult = (int)eFindWinnerMessage.eDealerWinsPlayerBust;
 					PlayerLostBet(nPlayer, bLocalDealerBlackJackFound);
@@ -1102,18 +1099,18 @@ namespace GameLib
 					PlayerWinsBet(nPlayer, false, bLocalDealerBlackJackFound);
 					PlayerWinsHand();
 				}
-				else if (nCardsDealt > nDealerCount)
+				else if (nPlayerCount > nDealerCount)
 				{
 					nResult = (int)eFindWinnerMessage.ePlayerWins;
 					PlayerWinsBet(nPlayer, false, bLocalDealerBlackJackFound);
 					PlayerWinsHand();
 				}
-				else if (nCardsDealt == nDealerCount) 
+				else if (nPlayerCount == nDealerCount) 
 				{
 					nResult = (int)eFindWinnerMessage.ePush;
 					PlayerPushesBet(nPlayer, bLocalDealerBlackJackFound);
 				}
-				else if (nCardsDealt < nDealerCount) 
+				else if (nPlayerCount < nDealerCount) 
 				{ 
 					nResult = (int)eFindWinnerMessage.ePlayerLost;
 					PlayerLostBet(nPlayer, bLocalDealerBlackJackFound);
@@ -1124,7 +1121,7 @@ namespace GameLib
 			return nResult;
 		}
 
-		public int RunAutoBetter(int bPlayer)
+		public int RunAutoBetter(int nPlayer)
 		{
 			int nCards = 0;
 			int nxCardsDealt = 0;
@@ -1132,7 +1129,7 @@ namespace GameLib
 			int nnCardsDealt = 0;
 			bool bAceFound = false;
 
-			nCards = GetPlayerRealCardsValue2(bPlayer, ref bAceFound, ref nxCardsDealt, ref nnCardsDealt);
+			nCards = GetPlayerRealCardsValue2(nPlayer, ref bAceFound, ref nxCardsDealt, ref nnCardsDealt);
 
 			if (nCards == 99) { nCards = 21; }
 
@@ -1140,8 +1137,8 @@ namespace GameLib
 			{
 				while (nCards < 17 || (17 == nCards && true == bAceFound && nnCardsDealt > 0))
 				{
-					PlayerHits(bPlayer);
-					nCards = GetPlayerRealCardsValue2(bPlayer, ref bAceFound, ref nxCardsDealt, ref nnCardsDealt);
+					PlayerHits(nPlayer);
+					nCards = GetPlayerRealCardsValue2(nPlayer, ref bAceFound, ref nxCardsDealt, ref nnCardsDealt);
 					nCardsDealt++;
 				}
 			}
@@ -1149,8 +1146,8 @@ namespace GameLib
 			{
 				while (nCards < 17)
 				{
-					PlayerHits(bPlayer);
-					nCards = GetPlayerRealCardsValue2(bPlayer, ref bAceFound, ref nxCardsDealt, ref nnCardsDealt);
+					PlayerHits(nPlayer);
+					nCards = GetPlayerRealCardsValue2(nPlayer, ref bAceFound, ref nxCardsDealt, ref nnCardsDealt);
 					nCardsDealt++;
 				}
 			}
@@ -1174,7 +1171,7 @@ namespace GameLib
 			}
 		}
 
-		public bool PlayerHits(int bPlayer)
+		public bool PlayerHits(int nPlayer)
 		{
 			int nTempPos = 0; 
 			int nTempPos2 = 0;
@@ -1184,7 +1181,7 @@ namespace GameLib
 
 			for (nTempPos2 = 0; nTempPos2 < 16; nTempPos2++)
 			{
-				nTempPos = pc.GetPlayerCardPos(bPlayer,nTempPos2);
+				nTempPos = pc.GetPlayerCardPos(nPlayer,nTempPos2);
 
 				if (255 == nTempPos)
 				{
@@ -1192,10 +1189,10 @@ namespace GameLib
 				}
 			}
 			
-			SetCurrentCardOwner(bPlayer);
-			pc.SetPlayerCardPos(bPlayer, nTempPos2, dc.GetCardPointer());
+			SetCurrentCardOwner(nPlayer);
+			pc.SetPlayerCardPos(nPlayer, nTempPos2, dc.GetCardPointer());
 			
-			SetPlayerStartingCards(bPlayer, GetCurrentCardValue(), 
+			SetPlayerStartingCards(nPlayer, GetCurrentCardValue(), 
 				GetCurrentCardSuite(), nTempPos2);
 
 			dc.DealNextCard();
@@ -1203,20 +1200,20 @@ namespace GameLib
 			PlayCardSound();
 			UpdateCardCount();
 	
-			nRealCount = GetPlayerRealCardsValue(bPlayer, ref bAceFound, ref nnCardsDealt);
+			nRealCount = GetPlayerRealCardsValue(nPlayer, ref bAceFound, ref nnCardsDealt);
 
 			if (nRealCount > 21) 
 			{ 
-				pc.SetPlayerinHand(bPlayer,false);
-				pc.SetPlayerLostHand(bPlayer, true);
+				pc.SetPlayerinHand(nPlayer,false);
+				pc.SetPlayerLostHand(nPlayer, true);
 
 				if (bPlayingSplitHands == true)
 				{ 
-					if (bPlayer > 0)
+					if (nPlayer > 0)
 					{
-						nTempPos = pc.GetPlayerCardPos((bPlayer+1),0);
+						nTempPos = pc.GetPlayerCardPos((nPlayer+1),0);
 
-						if (bPlayer <= nMaxSplitCount && 255 != nTempPos)
+						if (nPlayer <= nMaxSplitCount && 255 != nTempPos)
 						{
 							IncCurrentHand();
 							DealSplitNextCard();
@@ -1225,7 +1222,7 @@ namespace GameLib
 						{
 							g_bStand = true;
 							RunAutoBetter(0);
-							pc.SetPlayerinHand(bPlayer, false);
+							pc.SetPlayerinHand(nPlayer, false);
 						}
 					}
 				}
@@ -1320,19 +1317,19 @@ namespace GameLib
 		}
 
 
-		public int GetPlayerRealCardsValue(int bPlayer, ref bool bAceFoundRet, ref int bCardsDealt)
+		public int GetPlayerRealCardsValue(int nPlayer, ref bool bAceFoundRet, ref int nCardsDealt)
 		{
 			int nAces = 0;
 
-			return GetPlayerRealCardsValue2(bPlayer, ref bAceFoundRet, ref bCardsDealt, ref nAces);
+			return GetPlayerRealCardsValue2(nPlayer, ref bAceFoundRet, ref nCardsDealt, ref nAces);
 		}
 
-		public int GetPlayerRealCardsValue2(int bPlayer, ref bool bAceFoundRet,
-			ref int bCardsDealt, ref int nxAceCount)
+		public int GetPlayerRealCardsValue2(int nPlayer, ref bool bAceFoundRet,
+			ref int nCardsDealt, ref int nxAceCount)
 		{
 			int nCardPos = 0; 
 			int	nCardNumber = 0; 
-			int nCardsDealt = 0;
+			int nHandValue = 0;
 			int nPlayerCardChoice = 0;
 			int nxAces = 0;
 
@@ -1340,7 +1337,7 @@ namespace GameLib
 
 			for (nPlayerCardChoice = 0; nPlayerCardChoice < 16; nPlayerCardChoice++)
 			{
-				nCardPos = pc.GetPlayerCardPos(bPlayer,nPlayerCardChoice);
+				nCardPos = pc.GetPlayerCardPos(nPlayer,nPlayerCardChoice);
 
 				if (255 == nCardPos)
 				{
@@ -1355,24 +1352,24 @@ namespace GameLib
 					nxAces++;
 				}
 
-				nCardsDealt += CardVal[nCardNumber];
+				nHandValue += CardVal[nCardNumber];
 
 				if (nxAces > 0)
 				{
-					if (nCardsDealt > 21)
+					if (nHandValue > 21)
 					{
-						nCardsDealt -= 10;
+						nHandValue -= 10;
 						nxAces--;
 					}
 				}
 
 			}
 
-			if ((nCardsDealt == 21) && (nPlayerCardChoice == 2))
+			if ((nHandValue == 21) && (nPlayerCardChoice == 2))
 			{
-				if ((bAceFoundRet == true) && (GetSplitCount() == 0 || bPlayer == 0))
+				if ((bAceFoundRet == true) && (GetSplitCount() == 0 || nPlayer == 0))
 				{
-					nCardsDealt = 99;
+					nHandValue = 99;
 				}
 			}
 
@@ -1382,9 +1379,9 @@ namespace GameLib
 			}
 
 			nxAceCount = nxAces;
-			bCardsDealt = nPlayerCardChoice;
+			nCardsDealt = nPlayerCardChoice;
 
-			return nCardsDealt;
+			return nHandValue;
 		}
 
 		public void Shuffle()
@@ -1403,14 +1400,14 @@ namespace GameLib
 			pscSound.PlayShuffleSound();
 		}
 
-		public int GetPlayerCardsValue(int bPlayer)
+		public int GetPlayerCardsValue(int nPlayer)
 		{
 			int nPos1 = 0, nPos2 = 0;
 			int nTempPos1 = 0, nTempPos2 = 0; 
 			int nRetValue = 0;
 
-			nPos1 = pc.GetPlayerCardPos(bPlayer,0);
-			nPos2 = pc.GetPlayerCardPos(bPlayer,1);
+			nPos1 = pc.GetPlayerCardPos(nPlayer,0);
+			nPos2 = pc.GetPlayerCardPos(nPlayer,1);
 			
 			dc.GetCardValuebyPos(nPos1, ref nTempPos1);
 			dc.GetCardValuebyPos(nPos2, ref nTempPos2);
@@ -1491,15 +1488,15 @@ namespace GameLib
 			}
 		}
 
-		public bool IsPlayerHandSplittable(int bPlayer)
+		public bool IsPlayerHandSplittable(int nPlayer)
 		{
-			int bTempVal1 = 0;
-			int bTempVal2 = 0;
+			int nTempVal1 = 0;
+			int nTempVal2 = 0;
 
-			dc.GetCardValuebyPos(pc.GetPlayerCardPos(bPlayer,0), ref bTempVal1);
-			dc.GetCardValuebyPos(pc.GetPlayerCardPos(bPlayer,1), ref bTempVal2);
+			dc.GetCardValuebyPos(pc.GetPlayerCardPos(nPlayer,0), ref nTempVal1);
+			dc.GetCardValuebyPos(pc.GetPlayerCardPos(nPlayer,1), ref nTempVal2);
 			
-			if (bTempVal1 == bTempVal2)
+			if (nTempVal1 == nTempVal2)
 			{
 				if (GetSplitCount() < nMaxSplitCount)
 				{
@@ -1510,7 +1507,7 @@ namespace GameLib
 			return false;
 		}
 
-		public bool GetFullPlayerCardsStr(int bPlayer, ref string [] strMessage, bool bFirstCardOnly)
+		public bool GetFullPlayerCardsStr(int nPlayer, ref string [] strMessage, bool bFirstCardOnly)
 		{
 			int nPosTemp = 0;
 			int nnLocalCardsDealt = 0;
@@ -1527,7 +1524,7 @@ namespace GameLib
 			for(nxPointer = 0; nxPointer < nLocalCardsDealt; nxPointer++)
 			{ 
 
-				nPosTemp = pc.GetPlayerCardPos(bPlayer, nxPointer);
+				nPosTemp = pc.GetPlayerCardPos(nPlayer, nxPointer);
 				if (255 == nPosTemp)
 				{ 
 					break; 
@@ -1535,17 +1532,17 @@ namespace GameLib
 				dc.GetCardName(nPosTemp, ref strMessage[nxPointer]);
 			}
 
-			nRealCount = GetPlayerRealCardsValue(bPlayer, ref bAceFound, ref nnLocalCardsDealt);
+			nRealCount = GetPlayerRealCardsValue(nPlayer, ref bAceFound, ref nnLocalCardsDealt);
 			if (bFirstCardOnly)
 			{
-				nRealCount = GetSingleCardValue(bPlayer, 0, ref bAceFound);
+				nRealCount = GetSingleCardValue(nPlayer, 0, ref bAceFound);
 			}
 			if (nRealCount == 99)
 			{
 				nRealCount = 21;
 			}
 
-			strMessage[nxPointer+1] = String.Format("Hand {0}: Hand Count = {1}", bPlayer, nRealCount);
+			strMessage[nxPointer+1] = String.Format("Hand {0}: Hand Count = {1}", nPlayer, nRealCount);
 			strMessage[nxPointer+2] = "--------------------------------";
 
 			return true;
@@ -1601,20 +1598,20 @@ namespace GameLib
 		}
 
 
-		public bool GetPlayerCardsStr(int bPlayer, ref string [] strMessage, ref bool bBlackJackFound)
+		public bool GetPlayerCardsStr(int nPlayer, ref string [] strMessage, ref bool bBlackJackFound)
 		{
-			bool bDealer18isok = false;
+			bool bDealer = false;
 
-			if (bPlayer == 0) {bDealer18isok = true; }
+			if (nPlayer == 0) {bDealer = true; }
 
-			if (255 == pc.GetPlayerCardPos(bPlayer,0))
+			if (255 == pc.GetPlayerCardPos(nPlayer,0))
 			{
 				return false;
 			}
 			
-			if (!bDealer18isok)
+			if (!bDealer)
 			{
-				GetFullPlayerCardsStr(bPlayer, ref strMessage, false);
+				GetFullPlayerCardsStr(nPlayer, ref strMessage, false);
 			}
 			else
 			{
@@ -1623,19 +1620,19 @@ namespace GameLib
 
 			if (true == bBlackJackFound)
 			{
-				GetFullPlayerCardsStr(bPlayer, ref strMessage, false);
+				GetFullPlayerCardsStr(nPlayer, ref strMessage, false);
 			}
-			else if (bDealer18isok)
+			else if (bDealer)
 			{
-				GetFullPlayerCardsStr(bPlayer, ref strMessage, true);
+				GetFullPlayerCardsStr(nPlayer, ref strMessage, true);
 			}
 			
 			return true;
 		}
 
-		public double GetPlayerBankroll(int bPlayer)
+		public double GetPlayerBankroll(int nPlayer)
 		{
-			return bc.GetPlayerBankroll(bPlayer);
+			return bc.GetPlayerBankroll(nPlayer);
 		}
 
 		public int GetStartingBet()
@@ -1693,28 +1690,28 @@ namespace GameLib
 			bc.LowerCurrentBet(nLowerChip);
 		}
 
-		public void PlayerPushesBet(int bPlayer, bool bDealerBlackJack)
+		public void PlayerPushesBet(int nPlayer, bool bDealerBlackJack)
 		{
 			if (nTraingingMode == 0)
 			{
-				bc.PlayerPushesBet(bPlayer, bDealerBlackJack);
+				bc.PlayerPushesBet(nPlayer, bDealerBlackJack);
 			}
 		}
 
-		public void PlayerWinsBet(int bPlayer, bool bBlackJack, bool bDealerBlackJack)
+		public void PlayerWinsBet(int nPlayer, bool bBlackJack, bool bDealerBlackJack)
 		{
 			if (nTraingingMode == 0)
 			{
-				bc.PlayerWinsBet(bPlayer, bBlackJack, bDealerBlackJack);
+				bc.PlayerWinsBet(nPlayer, bBlackJack, bDealerBlackJack);
 				nHandsWon++;
 			}
 		}
 
-		public void PlayerLostBet(int bPlayer, bool bDealerBlackJack)
+		public void PlayerLostBet(int nPlayer, bool bDealerBlackJack)
 		{
 			if (nTraingingMode == 0)
 			{
-				bc.PlayerLostBet(bPlayer, bDealerBlackJack);
+				bc.PlayerLostBet(nPlayer, bDealerBlackJack);
 			}
 		}
 
@@ -1723,13 +1720,13 @@ namespace GameLib
 			ccc.ResestHandCardCount();	
 			
 			// get player and dealer cards
-			int [] bTempValues = new int[16];
-			int [] bTempSuites = new int[16];
+			int [] nTempValues = new int[16];
+			int [] nTempSuites = new int[16];
 			int nPtrHandCard = 0;
 
 			for (int nPtrPlayer = 0; nPtrPlayer < 6; nPtrPlayer++)
 			{
-				GetPlayerCards(nPtrPlayer, ref bTempValues, ref bTempSuites);
+				GetPlayerCards(nPtrPlayer, ref nTempValues, ref nTempSuites);
 
 				for (nPtrHandCard = 0; nPtrHandCard < 16; nPtrHandCard++)
 				{
@@ -1738,12 +1735,12 @@ namespace GameLib
 						continue;
 					}
 
-					if (255 == bTempValues[nPtrHandCard])
+					if (255 == nTempValues[nPtrHandCard])
 					{ 
 						break; 
 					}
 					
-					UpdateCardCount(bTempValues[nPtrHandCard]);
+					UpdateCardCount(nTempValues[nPtrHandCard]);
 				}
 			}
 		}
@@ -1773,19 +1770,19 @@ namespace GameLib
 			}
 
 			int nCardNumber = 0;
-			int nDPV = 0, nCP = 0;
+			int nCardSuite = 0, nCardValue = 0;
 			int nTempPos = 0;
 			
-			for(int nTemp1 = 0; nTemp1 < 2; nTemp1++)
+			for(int nCard = 0; nCard < 2; nCard++)
 			{
-				for(int nTemp2 = 0; nTemp2 < 2; nTemp2++)
+				for(int nPlayer = 0; nPlayer < 2; nPlayer++)
 				{
-					SetCurrentCardOwner(nTemp2);
+					SetCurrentCardOwner(nPlayer);
 					dc.GetCurrentCardPosition(ref nTempPos, ref nCardNumber); 
-					dc.GetCardValuebyPos(nTempPos, ref nCP);
-					dc.GetCardSuitebyPos(nTempPos, ref nDPV);
-					pc.SetPlayerCardPos(nTemp2, nTemp1, nCardNumber);
-					SetPlayerStartingCards(nTemp2, nCP, nDPV, nTemp1);
+					dc.GetCardValuebyPos(nTempPos, ref nCardValue);
+					dc.GetCardSuitebyPos(nTempPos, ref nCardSuite);
+					pc.SetPlayerCardPos(nPlayer, nCard, nCardNumber);
+					SetPlayerStartingCards(nPlayer, nCardValue, nCardSuite, nCard);
 					dc.DealNextCard();
 				}
 			}
@@ -1797,27 +1794,27 @@ namespace GameLib
 			}
 		}
 
-		public bool SetCurrentCardOwner(int bOwner)
+		public bool SetCurrentCardOwner(int nOwner)
 		{
 			int nTempMem = 0;			
 			
 			dc.GetCurrentCardPosition(ref nTempMem);
-			SetCardOwnerbyPos(dc.GetCardPos(nTempMem), bOwner);
+			SetCardOwnerbyPos(dc.GetCardPos(nTempMem), nOwner);
 
 			return true;
 		}
 
-		public bool SetPlayerStartingCards(int bPlayer, int bCardVal, 
-			int	bCardSuite, int	bCardNum)
+		public bool SetPlayerStartingCards(int nPlayer, int nCardVal, 
+			int	nCardSuite, int	nCardNum)
 		{
-			if (bCardVal < 0 || bCardVal > 13 || bCardSuite < 0 || 
-				bCardSuite > 4 || bCardNum < 0 || bCardNum > 16)
+			if (nCardVal < 0 || nCardVal > 13 || nCardSuite < 0 || 
+				nCardSuite > 4 || nCardNum < 0 || nCardNum > 16)
 			{
 				return false;
 			}
 
-			PlayerCardValue[bPlayer,bCardNum,0] = bCardVal;
-			PlayerCardValue[bPlayer,bCardNum,1] = bCardSuite;
+			PlayerCardValue[nPlayer,nCardNum,0] = nCardVal;
+			PlayerCardValue[nPlayer,nCardNum,1] = nCardSuite;
 
 			return true;
 		}
@@ -1840,15 +1837,15 @@ namespace GameLib
 			return nRetValue;
 		}
 
-		public bool SetCardOwnerbyPos(int bcard, int bvalue)
+		public bool SetCardOwnerbyPos(int nCard, int nOwner)
 		{
-			if (bcard >= 0 && bcard < 52)
+			if (nCard >= 0 && nCard < 52)
 			{
 				int nSuite = 0;
 				int nValue = 0;
 				
-				dc.GetCardValueandSuitebyPos(bcard, ref nValue, ref nSuite);
-				DeckTable[nSuite,nValue] = bvalue;
+				dc.GetCardValueandSuitebyPos(nCard, ref nValue, ref nSuite);
+				DeckTable[nSuite,nValue] = nOwner;
 				return true;
 			}
 			return false;
@@ -1863,7 +1860,7 @@ namespace GameLib
 		public void NewHand()
 		{
 			bPlayingSplitHands = false;
-			bCurrentHand = 1;
+			nCurrentHand = 1;
 
 			pc.ResetPlayerLostHand();
 
@@ -1909,37 +1906,37 @@ namespace GameLib
 
 				switch (Winner) 
 				{
-					case 1:
+					case (int)eFindWinnerMessage.ePlayerWins:
 					{
 						strWinStatus = "Player Wins.";
 						break;
 					}
-					case 2:
+					case (int)eFindWinnerMessage.ePlayerLost:
 					{
 						strWinStatus = "Player Lost.";
 						break;
 					}
-					case 3:
+					case (int)eFindWinnerMessage.ePush:
 					{
 						strWinStatus = "Push.";
 						break;
 					}
-					case 10:
+					case (int)eFindWinnerMessage.eDealerWinsPlayerBust:
 					{
 						strWinStatus = "Player Busted.";
 						break;
 					}
-					case 11:
+					case (int)eFindWinnerMessage.ePlayerWinsDealerBust:
 					{
 						strWinStatus = "Dealer Busted.";
 						break;
 					}
-					case 21:
+					case (int)eFindWinnerMessage.ePlayerWinsBlackJack:
 					{
 						strWinStatus = "Player BlackJack.";
 						break;
 					}
-					case 22:
+					case (int)eFindWinnerMessage.eDealerWinsBlackJack:
 					{
 						strWinStatus = "Dealer BlackJack.";
 						break;
