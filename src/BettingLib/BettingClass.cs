@@ -123,7 +123,7 @@ namespace BettingLib
         }
 
         //Returns the Player Bankroll
-        public double GetPlayerBankroll(int bPlayer)
+        public double GetPlayerBankroll(int nPlayer)
         {
             return nPlayerMoney;
         }

@@ -28,14 +28,14 @@ namespace ButtonLib
             LoadButtonImages();
         }
 
-        public void SetButtonsResource(int nButton, Button bButton)
+        public void SetButtonsResource(int nButton, Button btButton)
         {
             // An out-of-range index is silently ignored, as in the other setters.
             if ((0 > nButton) || (nMaxButton <= nButton))
             {
                 return;
             }
-            btButtButtons[nButton] = bButton;
+            btButtButtons[nButton] = btButton;
         }
 
         public void ResetAllButtons()
@@ -74,23 +74,23 @@ namespace ButtonLib
         }
 
 
-        public void SetButtUpState(int nButton, bool nButtonUp)
+        public void SetButtUpState(int nButton, bool bButtonUp)
         {
             if ((0 > nButton) || (nMaxButton <= nButton))
             {
                 return;
             }
-            bButtUp[nButton] = nButtonUp;
+            bButtUp[nButton] = bButtonUp;
         }
 
 
-        public void SetButtonEnableState(int nButton, bool nEnabled)
+        public void SetButtonEnableState(int nButton, bool bEnabled)
         {
             if ((0 > nButton) || (nMaxButton <= nButton))
             {
                 return;
             }
-            bButtEnabled[nButton] = nEnabled;
+            bButtEnabled[nButton] = bEnabled;
         }
 
         public void SetButtonColorState(int nButton, int nSuggestedColor)

@@ -13,7 +13,7 @@ namespace PlayerLib
         private string[,] DeckTableName = new string[4, 13];
 
         public int[,] PlayerCardPos = new int[6, 16];
-        public int[,] bPlayerCards = new int[6, 16];
+        public int[,] nPlayerCards = new int[6, 16];
 
         public int[] DeckPos = new int[52];
 
@@ -72,9 +72,9 @@ namespace PlayerLib
             return (bPlayerLostHand[nPlayer]);
         }
 
-        public void SetPlayerLostHand(int nPlayer, bool bInHand)
+        public void SetPlayerLostHand(int nPlayer, bool bLostHand)
         {
-            bPlayerLostHand[nPlayer] = bInHand;
+            bPlayerLostHand[nPlayer] = bLostHand;
         }
 
         public void ResetPlayerCardPos()
@@ -92,28 +92,28 @@ namespace PlayerLib
             }
         }
 
-        public bool SetPlayerCardPos(int bPlayer, int bCardNum, int bCardPos)
+        public bool SetPlayerCardPos(int nPlayer, int nCardNum, int nCardPos)
         {
             // Out-of-range seats or card slots are refused with false and nothing is written.
-            if ((bPlayer >= 0) && (bPlayer < nMAX_PLAYERS) && (bCardNum >= 0) && (bCardNum < 16))
+            if ((nPlayer >= 0) && (nPlayer < nMAX_PLAYERS) && (nCardNum >= 0) && (nCardNum < 16))
             {
-                PlayerCardPos[bPlayer, bCardNum] = bCardPos;
+                PlayerCardPos[nPlayer, nCardNum] = nCardPos;
                 return true;
             }
             return false;
         }
 
-        public int GetPlayerCardPos(int bPlayer, int bCardNum)
+        public int GetPlayerCardPos(int nPlayer, int nCardNum)
         {
-            if ((bPlayer >= 0) && (bPlayer < nMAX_PLAYERS) && (bCardNum >= 0) && (bCardNum < 16))
+            if ((nPlayer >= 0) && (nPlayer < nMAX_PLAYERS) && (nCardNum >= 0) && (nCardNum < 16))
             {
-                if (255 == PlayerCardPos[bPlayer, bCardNum])
+                if (255 == PlayerCardPos[nPlayer, nCardNum])
                 {
                     return 255;
                 }
                 else
                 {
-                    return (PlayerCardPos[bPlayer, bCardNum]);
+                    return (PlayerCardPos[nPlayer, nCardNum]);
                 }
             }
             return 255;
