@@ -883,7 +883,7 @@ namespace BlackJackTrainer
             gm.IncHandCount();
 
             //Play New Hand, dataset random
-            gm.RunNextHand2();//Different
+            gm.RunNextHand2();
 
             //If baseline setting is used only output starting cards, otherwise output all the cards from all the hands
             OutputStartingCards();
@@ -1004,7 +1004,7 @@ namespace BlackJackTrainer
             this.Invalidate();
         }//End UpdateGraphics
 
-        private void OutputStartingCards()//NEW
+        private void OutputStartingCards()
         {
 
             int nP1 = 0;
@@ -1012,7 +1012,7 @@ namespace BlackJackTrainer
             int nD = 0;
             bool bSoft = false;
             bool bDealerShowCard = false;
-            int nCountAces = 0;
+            int nCardsDealt = 0;
             String newString = "";
             int tccount = 0;
             int tcdenom = 0;
@@ -1034,7 +1034,7 @@ namespace BlackJackTrainer
             // Maps the true count onto a 0..1 bar with +/-20 as the ends: a count of 0 gives 20/40
             // = 0.5, a count of +10 gives 30/40 = 0.75. Counts outside -20..+20 push the value
             // past 0 or 1, and the win and loss parts go out of the 0..100 range of the control.
-            double dInfoCountWinVal = (double)(tccount + 20);
+            double dInfoCountWinVal = tccount + 20;
             dInfoCountWinVal /= 40;
             UpdateCardCountControls(dInfoCountWinVal, 0, (1.0 - dInfoCountWinVal));
 
@@ -1073,10 +1073,10 @@ namespace BlackJackTrainer
                 }//End if
             }//end for
             //Calculate the values of players hands and the dealers current cards
-            nP1 = gm.GetPlayerRealCardsValue(0, ref bSoft, ref nCountAces);
-            nP2 = gm.GetPlayerRealCardsValue(1, ref bSoft, ref nCountAces);
+            nP1 = gm.GetPlayerRealCardsValue(0, ref bSoft, ref nCardsDealt);
+            nP2 = gm.GetPlayerRealCardsValue(1, ref bSoft, ref nCardsDealt);
             //Get visible 2nd player Split hand
-            nD = gm.GetPlayerRealCardsValue(2, ref bSoft, ref nCountAces);
+            nD = gm.GetPlayerRealCardsValue(2, ref bSoft, ref nCardsDealt);
 
             //Also check for a blackjack, then show 21 on the main display
             if (99 == nP2)
@@ -1091,7 +1091,7 @@ namespace BlackJackTrainer
             //Bank stuff
             int nCurrentHand = gm.GetCurrentHand();
 
-            double dPlayerBank = gm.GetPlayerBankroll(nCurrentHand);//NEW
+            double dPlayerBank = gm.GetPlayerBankroll(nCurrentHand);
             int nCurrentBet = gm.GetCurrentBet(nCurrentHand);
             int nStartingBet = gm.GetStartingBet();
 
@@ -1125,7 +1125,7 @@ namespace BlackJackTrainer
             //Display player hand values
             for (int nPlayer = 1; nPlayer < nMAX_PLAYERS; nPlayer++)// means 6 hands
             {
-                nP1 = gm.GetPlayerRealCardsValue(nPlayer, ref bSoft, ref nCountAces);
+                nP1 = gm.GetPlayerRealCardsValue(nPlayer, ref bSoft, ref nCardsDealt);
                 if (99 == nP1)
                     nP1 = 21;
                 lArt.SetPlayerHandValues(nPlayer, nP1);
@@ -1178,7 +1178,7 @@ namespace BlackJackTrainer
 
             // In exam mode the suggestion is only stored for scoring and every button gets the
             // same image, so the player gets no hint. All the sliders are zeroed.
-            if (bEXAM_MODE)//NEW Exam Mode Only updated the bet buttons if your are in training mode
+            if (bEXAM_MODE)//Exam Mode Only updated the bet buttons if your are in training mode
             {
                 UpdateSuggestButtonsforExam();
                 UpdateSplitControls(0, 0, 0);
@@ -1296,14 +1296,6 @@ namespace BlackJackTrainer
         {
             String sSLabel;
 
-            int nWinPerc = 0;
-            int nPushPerc = 0;
-            int nLossPerc = 0;
-
-            nWinPerc = Convert.ToInt32(dWinPerc * 100);
-            nPushPerc = Convert.ToInt32(dPushPerc * 100);
-            nLossPerc = Convert.ToInt32(dLossPerc * 100);
-
             SurrenderwtlCtrl.WinVal = Convert.ToInt32(dWinPerc * 100);
             SurrenderwtlCtrl.TieVal = Convert.ToInt32(dPushPerc * 100);
             SurrenderwtlCtrl.LossVal = Convert.ToInt32(dLossPerc * 100);
@@ -1316,14 +1308,6 @@ namespace BlackJackTrainer
         private void UpdateSplitControls(double dWinPerc, double dPushPerc, double dLossPerc)
         {
             String sSLabel;
-
-            int nWinPerc = 0;
-            int nPushPerc = 0;
-            int nLossPerc = 0;
-
-            nWinPerc = Convert.ToInt32(dWinPerc * 100);
-            nPushPerc = Convert.ToInt32(dPushPerc * 100);
-            nLossPerc = Convert.ToInt32(dLossPerc * 100);
 
             SplitwtlCtrl.WinVal = Convert.ToInt32(dWinPerc * 100);
             SplitwtlCtrl.TieVal = Convert.ToInt32(dPushPerc * 100);
@@ -1338,14 +1322,6 @@ namespace BlackJackTrainer
         {
             String sSLabel;
 
-            int nWinPerc = 0;
-            int nPushPerc = 0;
-            int nLossPerc = 0;
-
-            nWinPerc = Convert.ToInt32(dWinPerc * 100);
-            nPushPerc = Convert.ToInt32(dPushPerc * 100);
-            nLossPerc = Convert.ToInt32(dLossPerc * 100);
-
             DoublewtlCtrl.WinVal = Convert.ToInt32(dWinPerc * 100);
             DoublewtlCtrl.TieVal = Convert.ToInt32(dPushPerc * 100);
             DoublewtlCtrl.LossVal = Convert.ToInt32(dLossPerc * 100);
@@ -1358,14 +1334,6 @@ namespace BlackJackTrainer
         private void UpdateHitControls(double dWinPerc, double dPushPerc, double dLossPerc)
         {
             String sSLabel;
-
-            int nWinPerc = 0;
-            int nPushPerc = 0;
-            int nLossPerc = 0;
-
-            nWinPerc = Convert.ToInt32(dWinPerc * 100);
-            nPushPerc = Convert.ToInt32(dPushPerc * 100);
-            nLossPerc = Convert.ToInt32(dLossPerc * 100);
 
             HitwtlCtrl.WinVal = Convert.ToInt32(dWinPerc * 100);
             HitwtlCtrl.TieVal = Convert.ToInt32(dPushPerc * 100);
@@ -1382,14 +1350,6 @@ namespace BlackJackTrainer
 
             String sSLabel;
 
-            int nWinPerc = 0;
-            int nPushPerc = 0;
-            int nLossPerc = 0;
-
-            nWinPerc = Convert.ToInt32(dWinPerc * 100);
-            nPushPerc = Convert.ToInt32(dPushPerc * 100);
-            nLossPerc = Convert.ToInt32(dLossPerc * 100);
-
             StandwtlCtrl.WinVal = Convert.ToInt32(dWinPerc * 100);
             StandwtlCtrl.TieVal = Convert.ToInt32(dPushPerc * 100);
             StandwtlCtrl.LossVal = Convert.ToInt32(dLossPerc * 100);
@@ -1401,14 +1361,6 @@ namespace BlackJackTrainer
 
         private void UpdateCardCountControls(double dWinPerc, double dPushPerc, double dLossPerc)
         {
-
-            int nWinPerc = 0;
-            int nPushPerc = 0;
-            int nLossPerc = 0;
-
-            nWinPerc = Convert.ToInt32(dWinPerc * 100);
-            nPushPerc = Convert.ToInt32(dPushPerc * 100);
-            nLossPerc = Convert.ToInt32(dLossPerc * 100);
 
             ctrlwtlCardCount.WinVal = Convert.ToInt32(dWinPerc * 100);
             ctrlwtlCardCount.TieVal = Convert.ToInt32(dPushPerc * 100);
@@ -1702,12 +1654,12 @@ namespace BlackJackTrainer
                     lExamForm.IncSurrender(false);
             }
 
-            int nCurrentHand = gm.GetCurrentHand();//New Surrender for current hand only
+            int nCurrentHand = gm.GetCurrentHand();//Surrender for current hand only
 
             // Surrender applies to the current hand only, and that hand is then marked out of
             // play.
-            gm.PlayerSurrenders(nCurrentHand);//New
-            SetPlayerinHand(nCurrentHand, false);//New
+            gm.PlayerSurrenders(nCurrentHand);
+            SetPlayerinHand(nCurrentHand, false);
 
             if (!gm.GetAnyPlayersinHands())
                 AllPlayersDone();
@@ -1940,7 +1892,7 @@ namespace BlackJackTrainer
             }
         }//End toggleShowCardCountingToolStripMenuItem_Click
 
-        //EXAM MODE STUFF NEW
+        //Exam mode
         private void runExamToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lExamForm.UpdateUI();
