@@ -359,7 +359,7 @@ namespace ArtLib
 			// double up.
 			for(int i = 1; i<6; i++)///Store the player's amounts
 			{
-				double nxTemp = (double) nxAmounts[i];
+				double nxTemp = nxAmounts[i];
 
 				///Iterate through the chip values
 				for(int j = (nMAX_CHIP_TYPES-1); j>=0; j--)
@@ -1092,7 +1092,7 @@ namespace ArtLib
 					// Centres each banner on x = 407; a 400-pixel-wide tile gets x = 407 - 200 =
 					// 207. The stored widths and heights are then replaced by the loaded image's
 					// own size.
-					this.nxTableBanners[nTileCount] = (407-((int) imTableTiles[nTileCount].Width/2));
+					this.nxTableBanners[nTileCount] = (407-(imTableTiles[nTileCount].Width/2));
 					this.nxTableBannersW[nTileCount] = imTableTiles[nTileCount].Width;
 					this.nyTableBannersL[nTileCount] = imTableTiles[nTileCount].Height;
 				}

@@ -199,7 +199,7 @@ namespace SimulationLib
 					dTmpPercent = nHitLostArray[nTrueCount,nPlayerValue,nDealer1stCardValue] / dTmpAvg;
 			}
 
-			dRetPercentage = (double) dTmpPercent;
+			dRetPercentage = dTmpPercent;
 		}
 
 		private void GetHitPushPercent(int nTrueCount,int nPlayerValue, int nDealer1stCardValue, bool bAce,ref double dRetPercentage)
