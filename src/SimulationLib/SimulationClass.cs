@@ -263,7 +263,7 @@ namespace SimulationLib
 		public int NormalizeTrueCount( int nTrueCount)
 		{
 			// because the "internal" counting methods assume a high count of +1 for plus cards true count -20 is possible
-			// because of course in a okra deck we coulds have 20 plus cards and 20 minus cards and thus if -20 is stored into an array  peek
+			// because of course in a single deck we coulds have 20 plus cards and 20 minus cards and thus if -20 is stored into an array  peek
 			// INDEX OutOfBoundsException will be thrown
 			nTrueCount += nTrueCountOffest;
 
