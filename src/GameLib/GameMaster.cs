@@ -213,18 +213,18 @@ namespace GameLib
 
 		public int GetCurrentHandCardCount()
 		{
-			int nHandCount = 0;
+			int nCardCount = 0;
 		
-			ccc.GetCurrentHandCardCount(ref nHandCount);
-			return nHandCount;
+			ccc.GetCurrentHandCardCount(ref nCardCount);
+			return nCardCount;
 		}
 		
 		public int GetRunningCardCount()
 		{
-			int nHandCount = 0;
+			int nCardCount = 0;
 		
-			ccc.GetRunningCardCount(ref nHandCount);
-			return nHandCount;
+			ccc.GetRunningCardCount(ref nCardCount);
+			return nCardCount;
 		}
 
 		public bool GetDataSetDealerHitsSoft17()
@@ -314,8 +314,8 @@ namespace GameLib
 			double StandPercentage = 0.0;
 			double AcePercentage = 0.0;
 
-			int nHandCount = 0;
-			int nVal2 = 0;
+			int nHandValue = 0;
+			int nDealerValue = 0;
 			int nxCardsDealt = 0;
 			int nResult = 0;
 
@@ -324,13 +324,13 @@ namespace GameLib
 
 			string strRetMessage = "";
 
-			nHandCount = GetPlayerRealCardsValue(nCurrentHand, ref bAceFound, ref nxCardsDealt);
+			nHandValue = GetPlayerRealCardsValue(nCurrentHand, ref bAceFound, ref nxCardsDealt);
 
-			if (nHandCount == 99) { nHandCount = 21; }
+			if (nHandValue == 99) { nHandValue = 21; }
 
-			nVal2 = GetDealerSecondCardsValue(ref bDealerAceFound);
+			nDealerValue = GetDealerSecondCardsValue(ref bDealerAceFound);
 
-			if (nHandCount <= 21 && nVal2 <= 11)
+			if (nHandValue <= 21 && nDealerValue <= 11)
 			{
 
 				GetHandProbabilities(ref dRetStandLostPercent, ref dRetStandPushPercent, 
@@ -361,7 +361,7 @@ namespace GameLib
 					double dLocalStandPercentage = 0.0;
 					double dLocalHitPercentage = 0.0;
 
-					int nOverrideAceCard = nHandCount/2;
+					int nOverrideAceCard = nHandValue/2;
 					nOverrideAceCard += Convert.ToInt32(7.307692308);
 
 				
@@ -384,19 +384,19 @@ namespace GameLib
 
 				}
 
-				if (nHandCount > 21)
+				if (nHandValue > 21)
 				{
-					strRetMessage = String.Format("{0}: {1}", nHandCount, "Busted");
+					strRetMessage = String.Format("{0}: {1}", nHandValue, "Busted");
 					nResult = 1;
 				}
-				else if (nHandCount == 21)
+				else if (nHandValue == 21)
 				{
-					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandCount, "Stand", StandPercentage);
+					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandValue, "Stand", StandPercentage);
 					nResult = 1;
 				}
 				else if (dSplitOdds > HitPercentage && dSplitOdds > AcePercentage && dSplitOdds > StandPercentage && 2 == nxCardsDealt)
 				{
-					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandCount, "Split", dSplitOdds);
+					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandValue, "Split", dSplitOdds);
 					nResult = 6;
 
 					if (0.05 > (dSplitOdds - StandPercentage) || 0.05 > (dSplitOdds - HitPercentage))
@@ -411,16 +411,16 @@ namespace GameLib
 						}
 					}
 				}
-				else if (9 > nHandCount)
+				else if (9 > nHandValue)
 				{
-					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandCount, "Hit", HitPercentage);
+					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandValue, "Hit", HitPercentage);
 					nResult = 2;
 
 				}
 				else if (HitPercentage < 0.25 && StandPercentage < 0.25 && 2 == nxCardsDealt && 
 					bPlayingSplitHands == false)
 				{
-					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandCount, "Surrender", StandPercentage);
+					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandValue, "Surrender", StandPercentage);
 					nResult = 7;
 
 					if (0.05 > (0.25 - StandPercentage) || 0.05 > (0.25 - HitPercentage))
@@ -438,14 +438,14 @@ namespace GameLib
 				}
 				else if (HitPercentage >= .50 && 2 == nxCardsDealt && HitPercentage > StandPercentage)
 				{
-					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandCount, "Double", HitPercentage);
+					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandValue, "Double", HitPercentage);
 					nResult = 4;
 					nAlternateSuggestion = 2;
 
 				}
 				else if (HitPercentage >= StandPercentage)
 				{
-					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandCount, "Hit", HitPercentage);
+					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandValue, "Hit", HitPercentage);
 					nResult = 2;
 					
 					if (0.05 > (HitPercentage - StandPercentage))
@@ -455,7 +455,7 @@ namespace GameLib
 				}
 				else
 				{
-					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandCount, "Stand", StandPercentage);
+					strRetMessage = String.Format("{0}: {1} {2,1:P}", nHandValue, "Stand", StandPercentage);
 					nResult = 1;
 
 					if (0.05 > (StandPercentage - HitPercentage))
@@ -527,8 +527,8 @@ namespace GameLib
 			int nWinner = 0;
 			int nTrueCardCount = 0;
 			int nDecksRemaining = 0;
-			int nHandCount = 0;
-			int nVal2 = 0;
+			int nHandValue = 0;
+			int nDealerValue = 0;
 			int nCurrenthand = 0;
 			int nxCardsDealt = 0;
 
@@ -546,17 +546,17 @@ namespace GameLib
 
 				RunNextHand();
 				nCurrenthand = GetCurrentHand();
-				nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
-				nVal2 = GetDealerFirstCardsValue(ref bDealerAceFound);
+				nHandValue = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
+				nDealerValue = GetDealerFirstCardsValue(ref bDealerAceFound);
 
 				PlayerStands();
 				nWinner = GetWinnerCode(1);
 				GetTrueCardCount(ref nTrueCardCount, ref nDecksRemaining);
 
-				if (nHandCount == 99) { nHandCount = 21; }
-				if (nVal2 == 99) { nVal2 = 21; }
+				if (nHandValue == 99) { nHandValue = 21; }
+				if (nDealerValue == 99) { nDealerValue = 21; }
 
-				sc.IncStandDataCount(nTrueCardCount, nHandCount, nVal2, nBaseline, nWinner, bAceFound);           
+				sc.IncStandDataCount(nTrueCardCount, nHandValue, nDealerValue, nBaseline, nWinner, bAceFound);           
 				// The hand's cards join the running count, as they do when Winner settles a round at the table.
 				UpdateCardCount();
 				ccc.UpdateRunningCount();
@@ -574,9 +574,9 @@ namespace GameLib
 			int nTrueCardCount = 0;
 			int nDecksRemaining = 0;
 			int nOrigHand = 0;
-			int nVal2 = 0;
+			int nDealerValue = 0;
 			int nCurrenthand = 0;
-			int nHandCount = 0;
+			int nHandValue = 0;
 			int nxCardsDealt = 0;
 
 			int nBaseline = lgmsGS.GetNumberofDecks();
@@ -593,19 +593,19 @@ namespace GameLib
 
 				RunNextHand();
 				nCurrenthand = GetCurrentHand();
-				nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
+				nHandValue = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 				nOrigHand = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
-				nVal2 = GetDealerFirstCardsValue(ref bDealerAceFound);
+				nDealerValue = GetDealerFirstCardsValue(ref bDealerAceFound);
 
 				PlayerHits(nCurrenthand);
 				PlayerStands();
 				nWinner = GetWinnerCode(1);
 				GetTrueCardCount(ref nTrueCardCount, ref nDecksRemaining);
 
-				if (nHandCount == 99) { nHandCount = 21; }
+				if (nHandValue == 99) { nHandValue = 21; }
 				if (nOrigHand == 99) { nOrigHand = 21; }
 
-				sc.IncHitDataCount(nTrueCardCount, nHandCount, nVal2, nBaseline, nWinner, bAceFound);    
+				sc.IncHitDataCount(nTrueCardCount, nHandValue, nDealerValue, nBaseline, nWinner, bAceFound);    
 				UpdateCardCount();
 				ccc.UpdateRunningCount();
 			
@@ -669,7 +669,7 @@ namespace GameLib
 		public void RunNextHand2()
 		{
 			bool bAceFound = false;
-			int nHandCount = 0;
+			int nHandValue = 0;
 			int nxCardsDealt = 0;
 
 			ResetSplitCount();
@@ -686,14 +686,14 @@ namespace GameLib
 				{
 					case 1:
 					{
-						nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
+						nHandValue = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 
-						while ((nHandCount <= 11 || bAceFound == true || 
+						while ((nHandValue <= 11 || bAceFound == true || 
 							GetPlayerinHand(nCurrentHand) == false || 
 							IsPlayerHandSplittable(nCurrentHand) == true) )
 						{
 							RunNextHand();
-							nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
+							nHandValue = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 						}
 
 						ResetAllSounds();
@@ -709,15 +709,15 @@ namespace GameLib
 					case 2:
 					{
 
-						nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
+						nHandValue = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 
-						while ((nHandCount > 11 || bAceFound == true || 
+						while ((nHandValue > 11 || bAceFound == true || 
 							GetPlayerinHand(nCurrentHand) == false || 
 							IsPlayerHandSplittable(nCurrentHand) == true) )
 							
 						{
 							RunNextHand();
-							nHandCount = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
+							nHandValue = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 						}
 
 						ResetAllSounds();
@@ -1126,19 +1126,19 @@ namespace GameLib
 			int nCards = 0;
 			int nxCardsDealt = 0;
 			int nCardsDealt = 0;
-			int nnCardsDealt = 0;
+			int nAceCount = 0;
 			bool bAceFound = false;
 
-			nCards = GetPlayerRealCardsValue2(nPlayer, ref bAceFound, ref nxCardsDealt, ref nnCardsDealt);
+			nCards = GetPlayerRealCardsValue2(nPlayer, ref bAceFound, ref nxCardsDealt, ref nAceCount);
 
 			if (nCards == 99) { nCards = 21; }
 
 			if (bDealerHitsSoft17)
 			{
-				while (nCards < 17 || (17 == nCards && true == bAceFound && nnCardsDealt > 0))
+				while (nCards < 17 || (17 == nCards && true == bAceFound && nAceCount > 0))
 				{
 					PlayerHits(nPlayer);
-					nCards = GetPlayerRealCardsValue2(nPlayer, ref bAceFound, ref nxCardsDealt, ref nnCardsDealt);
+					nCards = GetPlayerRealCardsValue2(nPlayer, ref bAceFound, ref nxCardsDealt, ref nAceCount);
 					nCardsDealt++;
 				}
 			}
@@ -1147,7 +1147,7 @@ namespace GameLib
 				while (nCards < 17)
 				{
 					PlayerHits(nPlayer);
-					nCards = GetPlayerRealCardsValue2(nPlayer, ref bAceFound, ref nxCardsDealt, ref nnCardsDealt);
+					nCards = GetPlayerRealCardsValue2(nPlayer, ref bAceFound, ref nxCardsDealt, ref nAceCount);
 					nCardsDealt++;
 				}
 			}
