@@ -17,7 +17,7 @@ namespace BlackJackTrainer
         public GameMaster gm;
         public GameSettings.sGS lsGS;
         public SettingsForm lSettingsForm;
-        public Training_DLG lTraingForm;
+        public Training_DLG lTrainingForm;
         public AboutForm lAboutForm;
         public ExamForm lExamForm;
         public ArtLib.ArtClass lArt;
@@ -806,7 +806,7 @@ namespace BlackJackTrainer
 
             //Create sub forms
             lSettingsForm = new SettingsForm();
-            lTraingForm = new Training_DLG();
+            lTrainingForm = new Training_DLG();
             lAboutForm = new AboutForm();
             lExamForm = new ExamForm();
             lHighScoreForm = new HighScoreForm();
@@ -824,7 +824,7 @@ namespace BlackJackTrainer
             //Create Graphics engine
             lArt = new ArtClass(gm.GetArtRegistryPaths(), lsGS.GetShowCardCounting());
             lArt.SetTableTiles(lsGS.GetBlackJackPays3to2(), lsGS.GetDealerHitsSoft17(), lsGS.GetInsurancePays2to1());
-            lTraingForm.SetMenuButton(lArt.GetButtonToBackgroundImage(5), gm.GetClick_Low());
+            lTrainingForm.SetMenuButton(lArt.GetButtonToBackgroundImage(5), gm.GetClick_Low());
             SetDoubleBuffering();
             SetBetButtonImages();
 
@@ -1792,37 +1792,37 @@ namespace BlackJackTrainer
 
         private void stage1HitOrStandToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            HitOrStandTrainging();
+            HitOrStandTraining();
         }//End stage1HitOrStandToolStripMenuItem_Click
-        private void HitOrStandTrainging()
+        private void HitOrStandTraining()
         {
-            gm.SetTraingingMode(1);          
-        }//End HitOrStandTrainging
+            gm.SetTrainingMode(1);          
+        }//End HitOrStandTraining
 
         private void stage2HitOrDoubleToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Check for Lic setting, if found UNlic alert, return;
             if (BlockFeatureifUnLic())
-                HitOrDoubleTrainging();
+                HitOrDoubleTraining();
         }//End stage2HitOrDoubleToolStripMenuItem_Click
-        private void HitOrDoubleTrainging()
+        private void HitOrDoubleTraining()
         {
-            gm.SetTraingingMode(2);
-        }//End HitOrDoubleTrainging
+            gm.SetTrainingMode(2);
+        }//End HitOrDoubleTraining
 
         private void stage3AceHandsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Check for Lic setting, if found UNlic alert, return;
             if (BlockFeatureifUnLic())
-                AceHandsToolTrainging();
+                AceHandsToolTraining();
         }//End stage3AceHandsToolStripMenuItem_Click
-        private void AceHandsToolTrainging()
+        private void AceHandsToolTraining()
         {
             // Stages 3 and 4 deal a hand at once through PlaceBet. Stages 1 and 2 only set the
             // mode and wait for the next bet.
-            gm.SetTraingingMode(3);
+            gm.SetTrainingMode(3);
             PlaceBet();
-        }//End AceHandsToolTrainging
+        }//End AceHandsToolTraining
 
         private void stage4SplittingToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1831,25 +1831,25 @@ namespace BlackJackTrainer
         private void SplittingTraining()
         {
             //Set to split training
-            gm.SetTraingingMode(4);
+            gm.SetTrainingMode(4);
             //Place bet to setup
             PlaceBet();
         }//End SplittingTraining
 
         private void disableTraiToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            gm.SetTraingingMode(0);
+            gm.SetTrainingMode(0);
         }//End disableTraiToolStripMenuItem_Click
 
         private void instructionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Show instructions
-            lTraingForm.SetTrainingSettings(gm.GetTraingingMode());
-            lTraingForm.ShowDialog();
+            lTrainingForm.SetTrainingSettings(gm.GetTrainingMode());
+            lTrainingForm.ShowDialog();
 
             // A changed mode goes through the Training menu's own handlers.
-            int nTrainMode = lTraingForm.GetTrainingSettings();
-            if (nTrainMode != gm.GetTraingingMode())
+            int nTrainMode = lTrainingForm.GetTrainingSettings();
+            if (nTrainMode != gm.GetTrainingMode())
             {
                 switch (nTrainMode)
                 {
@@ -1959,7 +1959,7 @@ namespace BlackJackTrainer
         private void OfferInsurance()
         {
             bool bAceFound = false;
-            if (11 != gm.GetDealerSecondCardsValue(ref bAceFound) || !lsGS.GetInsurancePays2to1() || 0 != gm.GetTraingingMode())
+            if (11 != gm.GetDealerSecondCardsValue(ref bAceFound) || !lsGS.GetInsurancePays2to1() || 0 != gm.GetTrainingMode())
                 return;
 
             using (InsuranceForm lInsuranceForm = new InsuranceForm())

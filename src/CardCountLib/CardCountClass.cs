@@ -33,7 +33,7 @@ namespace CardCountLib
             nHandCardCount--;
             return true;
         }
-        public void ResestHandCardCount()
+        public void ResetHandCardCount()
         {
             nHandCardCount = 0;
         }

@@ -59,7 +59,7 @@ namespace GameLib
 		private bool bDealerHitsSoft17 = true;
 		private bool bDealerPeakAceOnly = true;
 		private bool bLicensed;
-		private int nTraingingMode;
+		private int nTrainingMode;
 		private bool g_bSoundOnOff = true;
 		private bool g_bVoiceOnOff = true;
 		private int nSplitCount;
@@ -131,12 +131,12 @@ namespace GameLib
 			pHsc.Serialize();
 		}
 
-		public int GetTraingingMode()
+		public int GetTrainingMode()
 		{
-			return nTraingingMode;
+			return nTrainingMode;
 		}
 
-		public void SetTraingingMode(int nNewMode)
+		public void SetTrainingMode(int nNewMode)
 		{
 			if (nNewMode == 0)
 			{
@@ -153,7 +153,7 @@ namespace GameLib
 
 			}
 
-			nTraingingMode = nNewMode;
+			nTrainingMode = nNewMode;
 		}
 		  
 		public void IncSplitCount()
@@ -674,7 +674,7 @@ namespace GameLib
 
 			ResetSplitCount();
 
-			if (nTraingingMode > 0)
+			if (nTrainingMode > 0)
 			{
 				if (true == pscSound.GetSoundOnOff())
 				{
@@ -682,7 +682,7 @@ namespace GameLib
 					pscVoice.SetSoundsOnOff(false);
 				}
 
-				switch (nTraingingMode)
+				switch (nTrainingMode)
 				{
 					case 1:
 					{
@@ -1162,7 +1162,7 @@ namespace GameLib
 
 		public void PlayerSurrenders(int nPlayer)
 		{
-			if (nTraingingMode == 0)
+			if (nTrainingMode == 0)
 			{
 				bc.PlayerSurrendersBet(nPlayer);
 
@@ -1457,7 +1457,7 @@ namespace GameLib
 					{
 					}
 
-					if (nTraingingMode == 0)
+					if (nTrainingMode == 0)
 					{
 						bAvailable = bc.PlayerSplitsBet(nTempHand, nPlayerCardsChoice);
 					}
@@ -1663,7 +1663,7 @@ namespace GameLib
 
 			bCont = PlayerHits(nCurrentHand);
 
-			if (nTraingingMode == 0)
+			if (nTrainingMode == 0)
 			{
 				bc.PlayerDoublesDown(nCurrentHand);
 			}
@@ -1692,7 +1692,7 @@ namespace GameLib
 
 		public void PlayerPushesBet(int nPlayer, bool bDealerBlackJack)
 		{
-			if (nTraingingMode == 0)
+			if (nTrainingMode == 0)
 			{
 				bc.PlayerPushesBet(nPlayer, bDealerBlackJack);
 			}
@@ -1700,7 +1700,7 @@ namespace GameLib
 
 		public void PlayerWinsBet(int nPlayer, bool bBlackJack, bool bDealerBlackJack)
 		{
-			if (nTraingingMode == 0)
+			if (nTrainingMode == 0)
 			{
 				bc.PlayerWinsBet(nPlayer, bBlackJack, bDealerBlackJack);
 				nHandsWon++;
@@ -1709,7 +1709,7 @@ namespace GameLib
 
 		public void PlayerLostBet(int nPlayer, bool bDealerBlackJack)
 		{
-			if (nTraingingMode == 0)
+			if (nTrainingMode == 0)
 			{
 				bc.PlayerLostBet(nPlayer, bDealerBlackJack);
 			}
@@ -1717,7 +1717,7 @@ namespace GameLib
 
 		public void UpdateCardCount()
 		{
-			ccc.ResestHandCardCount();	
+			ccc.ResetHandCardCount();	
 			
 			// get player and dealer cards
 			int [] nTempValues = new int[16];
@@ -1764,7 +1764,7 @@ namespace GameLib
 
 		public void DealHand()		// this is used to deal hands of blackjack
 		{
-			if (nTraingingMode == 0)
+			if (nTrainingMode == 0)
 			{
 				bc.MakeBet(1);
 			}
@@ -1788,7 +1788,7 @@ namespace GameLib
 			}
 
 			UpdateCardCount();
-			if (nTraingingMode == 0)
+			if (nTrainingMode == 0)
 			{
 				nHandsPlayed++;
 			}

@@ -244,7 +244,7 @@ namespace BlackJackTrainer.Tests
         public void ATrainingStageDealsOnlyItsHands(int nStage)
         {
             GameMaster gm = NewGame(1);
-            gm.SetTraingingMode(nStage);
+            gm.SetTrainingMode(nStage);
 
             for (int nDeal = 0; nDeal < 20; nDeal++)
             {
