@@ -39,7 +39,7 @@ namespace BlackJackTrainer
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox tbCurrentBet;
         private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.CheckBox cbDealerPeakAceOnly;
+        private System.Windows.Forms.CheckBox cbDealerPeekAceOnly;
         private System.Windows.Forms.CheckBox cbSoft17;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TextBox tbCurrentHandsCount;
@@ -117,7 +117,7 @@ namespace BlackJackTrainer
             this.label2 = new System.Windows.Forms.Label();
             this.tbCurrentBet = new System.Windows.Forms.TextBox();
             this.label7 = new System.Windows.Forms.Label();
-            this.cbDealerPeakAceOnly = new System.Windows.Forms.CheckBox();
+            this.cbDealerPeekAceOnly = new System.Windows.Forms.CheckBox();
             this.cbSoft17 = new System.Windows.Forms.CheckBox();
             this.label5 = new System.Windows.Forms.Label();
             this.tbCurrentHandsCount = new System.Windows.Forms.TextBox();
@@ -306,16 +306,16 @@ namespace BlackJackTrainer
             this.label7.Text = "Dealer checks on 10\'s & Ace";
             this.label7.Visible = false;
             // 
-            // cbDealerPeakAceOnly
+            // cbDealerPeekAceOnly
             // 
-            this.cbDealerPeakAceOnly.AutoSize = true;
-            this.cbDealerPeakAceOnly.Location = new System.Drawing.Point(480, 309);
-            this.cbDealerPeakAceOnly.Name = "cbDealerPeakAceOnly";
-            this.cbDealerPeakAceOnly.Size = new System.Drawing.Size(149, 17);
-            this.cbDealerPeakAceOnly.TabIndex = 41;
-            this.cbDealerPeakAceOnly.Text = "Dealer Peaks on Ace only";
-            this.cbDealerPeakAceOnly.UseVisualStyleBackColor = true;
-            this.cbDealerPeakAceOnly.Visible = false;
+            this.cbDealerPeekAceOnly.AutoSize = true;
+            this.cbDealerPeekAceOnly.Location = new System.Drawing.Point(480, 309);
+            this.cbDealerPeekAceOnly.Name = "cbDealerPeekAceOnly";
+            this.cbDealerPeekAceOnly.Size = new System.Drawing.Size(149, 17);
+            this.cbDealerPeekAceOnly.TabIndex = 41;
+            this.cbDealerPeekAceOnly.Text = "Dealer Peeks on Ace only";
+            this.cbDealerPeekAceOnly.UseVisualStyleBackColor = true;
+            this.cbDealerPeekAceOnly.Visible = false;
             // 
             // cbSoft17
             // 
@@ -767,7 +767,7 @@ namespace BlackJackTrainer
             this.Controls.Add(this.StandwtlCtrl);
             this.Controls.Add(this.HitwtlCtrl);
             this.Controls.Add(this.label7);
-            this.Controls.Add(this.cbDealerPeakAceOnly);
+            this.Controls.Add(this.cbDealerPeekAceOnly);
             this.Controls.Add(this.cbSoft17);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.tbCurrentHandsCount);
@@ -891,11 +891,11 @@ namespace BlackJackTrainer
 
             // The dealer is only peeked when the engine calls the hand peekable. A dealer
             // blackjack ends the hand at once through Stand, with no player action.
-            if (gm.IsaDealerPeakableHand())
+            if (gm.IsaDealerPeekableHand())
             {
                 CheckDlrCountdown(6);
-                //Peak for dealer ace
-                if (gm.DealerPeakAce())
+                //Peek for dealer ace
+                if (gm.DealerPeekAce())
                 {
                     ToggleButtons(false);
                     Stand(false);
@@ -941,11 +941,11 @@ namespace BlackJackTrainer
 
             // Same peek and blackjack short cut as in NextHand. This path also resets the hand
             // counter first.
-            if (gm.IsaDealerPeakableHand())
+            if (gm.IsaDealerPeekableHand())
             {
                 CheckDlrCountdown(6);
-                //Peak for dealer ace
-                if (gm.DealerPeakAce())
+                //Peek for dealer ace
+                if (gm.DealerPeekAce())
                 {
 
                     ToggleButtons(false);
@@ -1105,7 +1105,7 @@ namespace BlackJackTrainer
             tbCurrentDecks.Text = String.Format("{0}", gm.GetDataSetNumberofDecks());
 
             cbSoft17.Checked = gm.GetDataSetDealerHitsSoft17();
-            cbDealerPeakAceOnly.Checked = gm.GetDataSetDealerPeakAceOnly();
+            cbDealerPeekAceOnly.Checked = gm.GetDataSetDealerPeekAceOnly();
 
             //Update Graphics DO THIS BEFORE STANDING
             UpdateGraphics();

@@ -57,7 +57,7 @@ namespace GameLib
 		private bool bPlayLuckyMoveActionSound;
 		private bool bPlayBetsPleaseSound;
 		private bool bDealerHitsSoft17 = true;
-		private bool bDealerPeakAceOnly = true;
+		private bool bDealerPeekAceOnly = true;
 		private bool bLicensed;
 		private int nTrainingMode;
 		private bool g_bSoundOnOff = true;
@@ -73,7 +73,7 @@ namespace GameLib
 			nMaxSplitCount = lgmsGS.GetNumberofSplits();
 			nMaxPlayerCount = nMaxSplitCount + 2;
 
-			bDealerPeakAceOnly = lgmsGS.GetDealerPeakAceOnly();
+			bDealerPeekAceOnly = lgmsGS.GetDealerPeekAceOnly();
 
 			bAutoShuffler = lgmsGS.GetAutoShuffler();
 
@@ -242,9 +242,9 @@ namespace GameLib
 			return pc_8d.GetHandCount();
 		}
 
-		public bool GetDataSetDealerPeakAceOnly()
+		public bool GetDataSetDealerPeekAceOnly()
 		{
-			return bDealerPeakAceOnly;
+			return bDealerPeekAceOnly;
 		}
 
 		public bool CreateDataFolder(ref string strErrmessage)
@@ -1548,53 +1548,53 @@ namespace GameLib
 			return true;
 		}
 
-		public bool IsaDealerPeakableHand()
+		public bool IsaDealerPeekableHand()
 		{
 			bool bAceFound = false;
 			int nLocalReal = 0;
-			bool bPeakableHand = false;
+			bool bPeekableHand = false;
 
 			nLocalReal = GetDealerSecondCardsValue(ref bAceFound);
-			if (bDealerPeakAceOnly && nLocalReal == 11)
+			if (bDealerPeekAceOnly && nLocalReal == 11)
 			{
-				bPeakableHand = true;
+				bPeekableHand = true;
 			}
 
-			if (!bDealerPeakAceOnly)
+			if (!bDealerPeekAceOnly)
 			{ 
 				if (nLocalReal == 11 || nLocalReal == 10)
 				{
-					bPeakableHand = true;
+					bPeekableHand = true;
 				}
 			}
 
-			return bPeakableHand;
+			return bPeekableHand;
 		}
 
-		public bool DealerPeakAce()
+		public bool DealerPeekAce()
 		{
 			bool bAceFound = false;
 			int nLocalReal = 0;
-			bool bPeakAce = false;
+			bool bPeekAce = false;
 
 			nLocalReal = GetDealerSecondCardsValue(ref bAceFound);
-			if (bDealerPeakAceOnly && nLocalReal == 11 && CheckForBlackJack(0))
+			if (bDealerPeekAceOnly && nLocalReal == 11 && CheckForBlackJack(0))
 			{
-				bPeakAce = true;
+				bPeekAce = true;
 			}
 
-			if (!bDealerPeakAceOnly)
+			if (!bDealerPeekAceOnly)
 			{ 
 				if (nLocalReal == 11 || nLocalReal == 10)
 				{
 					if (CheckForBlackJack(0))
 					{
-						bPeakAce = true;
+						bPeekAce = true;
 					}
 				}
 			}
 
-			return bPeakAce;
+			return bPeekAce;
 		}
 
 
@@ -1615,7 +1615,7 @@ namespace GameLib
 			}
 			else
 			{
-				bBlackJackFound = DealerPeakAce();
+				bBlackJackFound = DealerPeekAce();
 			}
 
 			if (true == bBlackJackFound)

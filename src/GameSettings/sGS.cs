@@ -18,7 +18,7 @@ namespace GameSettings
         private bool bBlackJackPays3to2;
         private bool bAutoShuffler;
         private bool bInsurancePays2to1;
-        private bool bDealerPeakAceOnly;
+        private bool bDealerPeekAceOnly;
         private bool bSoundOn;
         private bool bDealerTalkOn;
         private bool bShowCountCards;
@@ -31,7 +31,7 @@ namespace GameSettings
         public sGS(int nxNumberofDecks,int nxNumberofSplits,int nxTableMin,
         int nxStandardGame,bool bxDealerHitsSoft17,
         bool bxBlackJackPays3to2,bool bxAutoShuffler,
-        bool bxDealerPeakAceOnly,bool bxSoundOn,bool bxDealerTalkOn,bool bxInsurancePays2to1,
+        bool bxDealerPeekAceOnly,bool bxSoundOn,bool bxDealerTalkOn,bool bxInsurancePays2to1,
         bool bxShowCountCards, bool bxExamMode, bool bxLicensed)
         {
             // This is a very important constructor because this must set all the values
@@ -43,7 +43,7 @@ namespace GameSettings
             bDealerHitsSoft17 = bxDealerHitsSoft17;
             bBlackJackPays3to2 = bxBlackJackPays3to2;
             bAutoShuffler = bxAutoShuffler;
-            bDealerPeakAceOnly = bxDealerPeakAceOnly;
+            bDealerPeekAceOnly = bxDealerPeekAceOnly;
             bSoundOn = bxSoundOn;
             bDealerTalkOn = bxDealerTalkOn;
             // Parameter order differs from field order (insurance comes after dealer talk), so
@@ -69,7 +69,7 @@ namespace GameSettings
             SetDealerHitsSoft17(true);
             SetBlackJackPays3to2(true);
             SetAutoShuffler(false);
-            SetDealerPeakAceOnly(true);
+            SetDealerPeekAceOnly(true);
             SetSoundOn(true);
             SetDealerTalkOn(true);
             SetInsurancePays2to1(true);
@@ -145,9 +145,9 @@ namespace GameSettings
             return bAutoShuffler;
         }
 
-        public bool GetDealerPeakAceOnly()
+        public bool GetDealerPeekAceOnly()
         {
-            return bDealerPeakAceOnly;
+            return bDealerPeekAceOnly;
         }
         /// <summary>
         /// Returns the stored value with no bounds applied.
@@ -197,9 +197,9 @@ namespace GameSettings
             this.bAutoShuffler = bxAutoShuffler;
         }
 
-        public void SetDealerPeakAceOnly(bool bxDealerPeakAceOnly)
+        public void SetDealerPeekAceOnly(bool bxDealerPeekAceOnly)
         {
-            this.bDealerPeakAceOnly = bxDealerPeakAceOnly;
+            this.bDealerPeekAceOnly = bxDealerPeekAceOnly;
         }
 
         public void SetSoundOn(bool bxSoundOn)

@@ -223,7 +223,7 @@ namespace BlackJackTrainer.Tests
         {
             GameMaster gm = NewGame(1);
             bool bAceFound = false;
-            DealUntil(gm, () => 11 == gm.GetDealerSecondCardsValue(ref bAceFound) && gm.DealerPeakAce() && !gm.CheckForBlackJack(1));
+            DealUntil(gm, () => 11 == gm.GetDealerSecondCardsValue(ref bAceFound) && gm.DealerPeekAce() && !gm.CheckForBlackJack(1));
 
             double dBank = gm.GetPlayerBankroll(1);
             gm.MakeInsuranceBet();

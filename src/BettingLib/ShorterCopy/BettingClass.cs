@@ -46,7 +46,7 @@ private int[] nBETTING_VALUES =
 		} // End of ResetCurrentBet
 
 		// Function to return player's Money
-		public double GetPlayerBankroll(int bPlayer)
+		public double GetPlayerBankroll(int nPlayer)
 		{
 			return nPlayerMoney;
 		} // End of GetPlayerBankroll

@@ -16,7 +16,7 @@ namespace GameSettings
         /// <summary>
         /// True limits the dealer's hole-card check to an ace showing; the default is true.
         /// </summary>
-        bool bDealerPeakAceOnly;
+        bool bDealerPeekAceOnly;
         bool bSoundOn;
         bool bShowCountCards;
         bool bExamMode;
@@ -26,14 +26,14 @@ namespace GameSettings
         /// Parameter order differs from the field order: peek comes before sound, and insurance
         /// after sound. Callers must match this order, since adjacent bools swap silently.
         /// </summary>
-        public sGS(int nxNumberofDecks, int nxNumberofSplits, bool bxDealerHitsSoft17, bool bxBlackJackPays3to2, bool bxAutoShuffler, bool bxDealerPeakAceOnly, bool bxSoundOn, bool bxInsurancePays2to1, bool bxShowCountCards, bool bxExamMode, bool bxLicensed)
+        public sGS(int nxNumberofDecks, int nxNumberofSplits, bool bxDealerHitsSoft17, bool bxBlackJackPays3to2, bool bxAutoShuffler, bool bxDealerPeekAceOnly, bool bxSoundOn, bool bxInsurancePays2to1, bool bxShowCountCards, bool bxExamMode, bool bxLicensed)
         {
             nNumberofDecks = nxNumberofDecks;
             nNumberofSplits = nxNumberofSplits;
             bDealerHitsSoft17 = bxDealerHitsSoft17;
             bBlackJackPays3to2 = bxBlackJackPays3to2;
             bAutoShuffler = bxAutoShuffler;
-            bDealerPeakAceOnly = bxDealerPeakAceOnly;
+            bDealerPeekAceOnly = bxDealerPeekAceOnly;
             bSoundOn = bxSoundOn;
             bInsurancePays2to1 = bxInsurancePays2to1;
             bShowCountCards = bxShowCountCards;
@@ -51,7 +51,7 @@ namespace GameSettings
             SetDealerHitsSoft17(true);
             SetBlackJackPays3to2(true);
             SetAutoShuffler(false);
-            SetDealerPeakAceOnly(true);
+            SetDealerPeekAceOnly(true);
             SetSoundOn(true);
             SetInsurancePays2to1(true);
             SetShowCardCounting(true);
@@ -74,7 +74,7 @@ namespace GameSettings
         public bool GetDealerHitsSoft17() { return bDealerHitsSoft17; }
         public bool GetBlackJackPays3to2() { return bBlackJackPays3to2; }
         public bool GetAutoShuffler() { return bAutoShuffler; }
-        public bool GetDealerPeakAceOnly() { return bDealerPeakAceOnly; }
+        public bool GetDealerPeekAceOnly() { return bDealerPeekAceOnly; }
 
         /// <summary>
         /// No range check; zero, negative or very large deck counts are stored as given.
@@ -87,7 +87,7 @@ namespace GameSettings
         public void SetDealerHitsSoft17(bool bxDealerHitsSoft17) { bDealerHitsSoft17 = bxDealerHitsSoft17; }
         public void SetBlackJackPays3to2(bool bxBlackJackPays3to2) { bBlackJackPays3to2 = bxBlackJackPays3to2; }
         public void SetAutoShuffler(bool bxAutoShuffler) { bAutoShuffler = bxAutoShuffler; }
-        public void SetDealerPeakAceOnly(bool bxDealerPeakAceOnly) { bDealerPeakAceOnly = bxDealerPeakAceOnly; }
+        public void SetDealerPeekAceOnly(bool bxDealerPeekAceOnly) { bDealerPeekAceOnly = bxDealerPeekAceOnly; }
         public void SetSoundOn(bool bxSoundOn) { bSoundOn = bxSoundOn; }
         public bool GetSoundOn() { return bSoundOn; }
     }
