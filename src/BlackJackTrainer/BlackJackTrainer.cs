@@ -973,7 +973,7 @@ namespace BlackJackTrainer
         private void UpdateGraphics()
         {
             int[] nPlayerCards = new int[16];
-            int[] nDealerCards = new int[16];
+            int[] nPlayerSuites = new int[16];
             int nPlayersinHand = 0;
             int nCurrentHand = gm.GetCurrentHand();
             bool bPlayingSplitHands = gm.GetPlayingSplitHands();
@@ -981,7 +981,7 @@ namespace BlackJackTrainer
 
             for (int nPlayer = 0; nPlayer < 6; nPlayer++)// means 6 hands
             {
-                gm.GetPlayerCards(nPlayer, ref nPlayerCards, ref nDealerCards);
+                gm.GetPlayerCards(nPlayer, ref nPlayerCards, ref nPlayerSuites);
 
                 for (int i = 0; i < 16; i++)// means ONE card in a players hand
                 {
@@ -992,7 +992,7 @@ namespace BlackJackTrainer
                     if (255 == nPlayerCards[i])
                         break;
                     //Only show dealers first card - Art class
-                    lArt.SetCards(nPlayer, i, nPlayerCards[i], nDealerCards[i], true, nCurrentHand, bPlayingSplitHands);
+                    lArt.SetCards(nPlayer, i, nPlayerCards[i], nPlayerSuites[i], true, nCurrentHand, bPlayingSplitHands);
                 }//end for.. i
             }//end for.. nplayer
 

@@ -127,7 +127,7 @@ namespace VoiceLib
 					spPlayerPush[i].SoundLocation = strTmpPath;
 					spPlayerPush[i].Load();
 
-					strTmpString = string.Format(strPlaceBetsFileNames,i);
+					strTmpString = string.Format(strPlayerBustFileNames,i);
 					strTmpPath = string.Format("{0}{1}{2}",strlRegPath,strSubPlayerBust,strTmpString);				
 					spPlayerBust[i].SoundLocation = strTmpPath;
 					spPlayerBust[i].Load();
