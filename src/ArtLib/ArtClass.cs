@@ -781,7 +781,7 @@ namespace ArtLib
 					{
 						// Uses the x of the last card drawn in this hand, minus the triangle's
 						// width, at a fixed y of 350.
-						ldc.DrawImage(this.imTriangle[0],nxCardCoord - 45,350,nxTriangle,nyTriangle);							
+						ldc.DrawImage(this.imTriangle[0],nxCardCoord - nxTriangle,350,nxTriangle,nyTriangle);							
 					}
 
 					if(nCardCount == 0)		///Dealer total and display

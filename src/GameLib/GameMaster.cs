@@ -829,13 +829,13 @@ namespace GameLib
 
 		public bool PlayerStands()
 		{
-			int nDealerHandCount = 0;
+			int nNextHandCardPos = 0;
 			int nCurrentHand = GetCurrentHand();
 			/* Determine if user is playing a split hand for hand 2 or 3 */
 			if ((true == bPlayingSplitHands) && (nCurrentHand > 0))
 			{ 
-				nDealerHandCount = pc.GetPlayerCardPos(nCurrentHand + 1, 0); 
-				if(((nCurrentHand) <= nMaxSplitCount) && (255 != nDealerHandCount))
+				nNextHandCardPos = pc.GetPlayerCardPos(nCurrentHand + 1, 0); 
+				if(((nCurrentHand) <= nMaxSplitCount) && (255 != nNextHandCardPos))
 				{
 					pc.SetPlayerinHand(nCurrentHand, false); 
 					IncCurrentHand();
