@@ -610,16 +610,16 @@ namespace ArtLib
 		/// <summary>
 		/// Returns the number of cards shown in a hand
 		/// </summary>
-		/// <param name="nPlayerCount">0-5</param>
+		/// <param name="nPlayer">0-5</param>
 		/// <returns>the amount of active cards it is going to display</returns>
-        private int GetNumberofCardstoShow(int nPlayerCount)
+        private int GetNumberofCardstoShow(int nPlayer)
         {
             int Show = 0;
             for (int i = 0; i < 16; i++)
             {
                 // Counts only the unbroken run of shown cards from index 0. A card shown after a
                 // gap does not add to the scaling count.
-                if (!this.bCardShown[nPlayerCount, i])
+                if (!this.bCardShown[nPlayer, i])
                     break;
                 ++Show;
             }
@@ -633,7 +633,7 @@ namespace ArtLib
 			int nCardSuite = 0;				///Local Card Suite
 			int nxCardCoord = 0;			///Local Card X coordinate
 
-			int nCardCount = 0;				///Local Card Count
+			int nPlayer = 0;				///Hand being drawn, 0 the dealer
 			int nyCardCoord = 0;			///Local Card Y coordiate
 
 			double nxCardOffset;			///Scaled card width
@@ -649,7 +649,7 @@ namespace ArtLib
 			int nBannerCntrSelect = 0;		///Current Banner to Display
 			int nBannerInsSelect = 0;		///Current Insurance Payout Banner to Display
 
-			int nRoundCount = 0;
+			int nCard = 0;					///Card being drawn in the hand
 			int nyChipCoord, nxChipCoord, nChipCount;
 
 			int nxLocWinCo = 0;			///X Location of the Winning comment
@@ -683,17 +683,17 @@ namespace ArtLib
 			if(gbShowCards)
 			{
 				////Loop through the hands
-				for(nCardCount = 0; nCardCount < 6; nCardCount++)
+				for(nPlayer = 0; nPlayer < 6; nPlayer++)
 				{
 					////Check if we are on a new players cards
-					if(bCardShown[nCardCount,0] == false)
+					if(bCardShown[nPlayer,0] == false)
 					{
 						///End loop if we are on a new player's cards
 						break;	
 					}
 
 					///Scale the card size as cards are dealt.
-					nGraph = GetNumberofCardstoShow(nCardCount);   /// total card count for this set
+					nGraph = GetNumberofCardstoShow(nPlayer);   /// total card count for this set
 					nxCardOffset=nxCard;
 					nyCardOffset=nyCard;
 					// Cards shrink as more are shown: size = full * (1 - shown/16). With 4 cards,
@@ -707,39 +707,39 @@ namespace ArtLib
 
 					
 					////Loop through the number of cards per hand, not including the card back and counting.
-					for(nRoundCount = 0; nRoundCount < 16; nRoundCount++)
+					for(nCard = 0; nCard < 16; nCard++)
 					{
 						///Exit this loop if there are no more cards to process
-						if((bCardShown[nCardCount,nRoundCount] == false) && (nRoundCount == 0))
+						if((bCardShown[nPlayer,nCard] == false) && (nCard == 0))
 						{
 							break;	
 						}
 
-						if(bCardShown[nCardCount,nRoundCount])
+						if(bCardShown[nPlayer,nCard])
 						{
 							///Calculate the coordinates of each card
-							nxCardCoord = this.nxCardCoord[nCardCount] + (nxCardSize - ArtClass.nyATOffest) * nRoundCount;
+							nxCardCoord = this.nxCardCoord[nPlayer] + (nxCardSize - ArtClass.nyATOffest) * nCard;
 
 							///Special Case for the first card.
-							if(nRoundCount == 0)
+							if(nCard == 0)
 							{
 								// The first card uses a multiplier of 2 where the others use their
 								// index. Card 0 therefore sits at the same height offset as card
 								// 2, and card 1 is the lowest.
-								nyCardCoord = this.nyCardCoord[nCardCount] + (nyCardSize-60)*2;
+								nyCardCoord = this.nyCardCoord[nPlayer] + (nyCardSize-60)*2;
 							}
 							else
 							{
 								// A scaled length below 60 makes this offset negative, so later
 								// cards climb upward. For example, a 75-pixel length gives +15 per
 								// card, and a 60-pixel length gives 0.
-								nyCardCoord = this.nyCardCoord[nCardCount] + (nyCardSize - 60) * nRoundCount;
+								nyCardCoord = this.nyCardCoord[nPlayer] + (nyCardSize - 60) * nCard;
 							}
-                            nCardValue = this.nCardValue[nCardCount, nRoundCount];
-                            nCardSuite = this.nCardSuite[nCardCount, nRoundCount];
+                            nCardValue = this.nCardValue[nPlayer, nCard];
+                            nCardSuite = this.nCardSuite[nPlayer, nCard];
 
 							////Show the dealer's cards
-							if(bHandComplete != true && nCardCount == 0 && nRoundCount ==0)
+							if(bHandComplete != true && nPlayer == 0 && nCard ==0)
 							{
 								ldc.DrawImage(imCardShadow[0],nxCardCoord + 5,nyCardCoord + 5,nxCardSize, nyCardSize);
 								ldc.DrawImage(imCardBack[0], nxCardCoord,nyCardCoord, nxCardSize, nyCardSize);
@@ -777,39 +777,39 @@ namespace ArtLib
 					}///End of dealer cards 0 to 16
 					
 					///See if this is the current hand and draw the moving triangle.
-					if(nCardCount == nCurrentActiveHand && bHandComplete == false && bSplitHands == true)
+					if(nPlayer == nCurrentActiveHand && bHandComplete == false && bSplitHands == true)
 					{
 						// Uses the x of the last card drawn in this hand, minus the triangle's
 						// width, at a fixed y of 350.
 						ldc.DrawImage(this.imTriangle[0],nxCardCoord - nxTriangle,350,nxTriangle,nyTriangle);							
 					}
 
-					if(nCardCount == 0)		///Dealer total and display
+					if(nPlayer == 0)		///Dealer total and display
 					{
-						strCountString = String.Format("Dealer = {0}",this.nPlayerCardValue[nCardCount]);		///Convert the card count to a string
+						strCountString = String.Format("Dealer = {0}",this.nPlayerCardValue[nPlayer]);		///Convert the card count to a string
 						////Show the card total for the dealer or the current hand on this drop shadow, 2 lines below the card
-						ldc.DrawString(strCountString,objFontShadow,new SolidBrush(System.Drawing.Color.Black),(this.nxCardCoord[nCardCount] + 2),(this.nyCardCoord[nCardCount] + 152));
-						ldc.DrawString(strCountString,objFontFront,new SolidBrush(System.Drawing.Color.White),(this.nxCardCoord[nCardCount]),(this.nyCardCoord[nCardCount] + 150));
+						ldc.DrawString(strCountString,objFontShadow,new SolidBrush(System.Drawing.Color.Black),(this.nxCardCoord[nPlayer] + 2),(this.nyCardCoord[nPlayer] + 152));
+						ldc.DrawString(strCountString,objFontFront,new SolidBrush(System.Drawing.Color.White),(this.nxCardCoord[nPlayer]),(this.nyCardCoord[nPlayer] + 150));
 
 					}
 					else
 					{
-						strCountString = String.Format("Hand {0} = {1}",nCardCount,this.nPlayerCardValue[nCardCount]);		///Convert the card count to a string
+						strCountString = String.Format("Hand {0} = {1}",nPlayer,this.nPlayerCardValue[nPlayer]);		///Convert the card count to a string
 						////Show the card total for the dealer or the current hand on this drop shadow, 2 lines below the card
-						ldc.DrawString(strCountString,objFontShadow,new SolidBrush(System.Drawing.Color.Black),(this.nxCardCoord[nCardCount] + 2),(this.nyCardCoord[nCardCount] + 152));
-						ldc.DrawString(strCountString,objFontFront,new SolidBrush(System.Drawing.Color.White),(this.nxCardCoord[nCardCount]),(this.nyCardCoord[nCardCount] + 150));
+						ldc.DrawString(strCountString,objFontShadow,new SolidBrush(System.Drawing.Color.Black),(this.nxCardCoord[nPlayer] + 2),(this.nyCardCoord[nPlayer] + 152));
+						ldc.DrawString(strCountString,objFontFront,new SolidBrush(System.Drawing.Color.White),(this.nxCardCoord[nPlayer]),(this.nyCardCoord[nPlayer] + 150));
 					
 
 						// The win text replaces the suggestion line. Both are drawn at the same
 						// +170 offset.
-						if(this.nWinAmount[nCardCount] > 0.0d)
+						if(this.nWinAmount[nPlayer] > 0.0d)
 						{
 							// The C format uses the current culture's currency symbol and
 							// decimals.
-							strCountString = System.String.Format("Win {0:C}",this.nWinAmount[nCardCount]);
+							strCountString = System.String.Format("Win {0:C}",this.nWinAmount[nPlayer]);
 							////Show the card total for the dealer or the current hand on this drop shadow, 2 lines below the card
-							ldc.DrawString(strCountString,objFontShadow,new SolidBrush(System.Drawing.Color.Black),(this.nxCardCoord[nCardCount] + 5),(this.nyCardCoord[nCardCount] + 172));
-							ldc.DrawString(strCountString,objFontFront,new SolidBrush(System.Drawing.Color.White),(this.nxCardCoord[nCardCount] + 3),(this.nyCardCoord[nCardCount] + 170));						
+							ldc.DrawString(strCountString,objFontShadow,new SolidBrush(System.Drawing.Color.Black),(this.nxCardCoord[nPlayer] + 5),(this.nyCardCoord[nPlayer] + 172));
+							ldc.DrawString(strCountString,objFontFront,new SolidBrush(System.Drawing.Color.White),(this.nxCardCoord[nPlayer] + 3),(this.nyCardCoord[nPlayer] + 170));						
 						}
 						else
 						{
@@ -818,48 +818,48 @@ namespace ArtLib
 							// the hit percentage under the labels listed. Any other code leaves
 							// the text empty. The P format multiplies by 100, so 0.425 shows as
 							// "42.50 %".
-							switch(this.nSuggest[nCardCount])
+							switch(this.nSuggest[nPlayer])
 							{
 								case 2:
-                                    strCountString = System.String.Format("{0} {1:P}","Hit",this.nHitWinPercent[nCardCount]);
+                                    strCountString = System.String.Format("{0} {1:P}","Hit",this.nHitWinPercent[nPlayer]);
 									break;
 								case 1:
-                                    strCountString = System.String.Format("{0} {1:P}","Stand",this.nStandWinPercent[nCardCount]);
+                                    strCountString = System.String.Format("{0} {1:P}","Stand",this.nStandWinPercent[nPlayer]);
 									break;
 								case 4:
-                                    strCountString = System.String.Format("{0} {1:P}","Double",this.nHitWinPercent[nCardCount]);
+                                    strCountString = System.String.Format("{0} {1:P}","Double",this.nHitWinPercent[nPlayer]);
 									break;
 								case 6:
-                                    strCountString = System.String.Format("{0} {1:P}","Split",this.nHitWinPercent[nCardCount]);
+                                    strCountString = System.String.Format("{0} {1:P}","Split",this.nHitWinPercent[nPlayer]);
 									break;
 								case 5:
-                                    strCountString = System.String.Format("{0} {1:P}","Double",this.nHitWinPercent[nCardCount]);
+                                    strCountString = System.String.Format("{0} {1:P}","Double",this.nHitWinPercent[nPlayer]);
 									break;
 								case 3:
-									strCountString = System.String.Format("{0} {1:P}","Hit",this.nHitWinPercent[nCardCount]);
+									strCountString = System.String.Format("{0} {1:P}","Hit",this.nHitWinPercent[nPlayer]);
 									break;
 								case 7:
-                                    strCountString = System.String.Format("{0} {1:P}","Surrender",this.nHitWinPercent[nCardCount]);
+                                    strCountString = System.String.Format("{0} {1:P}","Surrender",this.nHitWinPercent[nPlayer]);
 									break;
 								default:
 									break;
 							}
-							ldc.DrawString(strCountString,objFontShadow,new SolidBrush(System.Drawing.Color.Black),(this.nxCardCoord[nCardCount] + 5),(this.nyCardCoord[nCardCount] + 172));
-							ldc.DrawString(strCountString,objFontFront,new SolidBrush(System.Drawing.Color.White),(this.nxCardCoord[nCardCount] + 3),(this.nyCardCoord[nCardCount] + 170));						
+							ldc.DrawString(strCountString,objFontShadow,new SolidBrush(System.Drawing.Color.Black),(this.nxCardCoord[nPlayer] + 5),(this.nyCardCoord[nPlayer] + 172));
+							ldc.DrawString(strCountString,objFontFront,new SolidBrush(System.Drawing.Color.White),(this.nxCardCoord[nPlayer] + 3),(this.nyCardCoord[nPlayer] + 170));						
 						}
 					}
 
 					// Player hands only; the dealer (hand 0) gets no result overlay.
-					if(this.gbShowWinnerImg && nCardCount > 0)
+					if(this.gbShowWinnerImg && nPlayer > 0)
 					{
 						/////Set the coordinates and show the overlay depending on the player.
-						nxLocWinCo = this.nxCardCoord[nCardCount];
-						nyLocWinCo = this.nyCardCoord[nCardCount] - 130;
+						nxLocWinCo = this.nxCardCoord[nPlayer];
+						nyLocWinCo = this.nyCardCoord[nPlayer] - 130;
 
 						// Win codes: 1 and 11 show the wins image, 2 and 10 show the lost image, 3
 						// shows push, 21 shows player BJ and 22 shows dealer BJ. Any other code
 						// draws nothing. Indexes refer to strDealerComments.
-						switch(nArtPlayerWinCodes[nCardCount])
+						switch(nArtPlayerWinCodes[nPlayer])
 						{
 							case 1:
 								ldc.DrawImage(imDealerComments[2],nxLocWinCo,nyLocWinCo,nwDealer,nlDealer);	///Player wins
