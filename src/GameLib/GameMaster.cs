@@ -315,7 +315,7 @@ namespace GameLib
 			double AcePercentage = 0.0;
 
 			int nHandValue = 0;
-			int nDealerValue = 0;
+			int nDealerCardValue = 0;
 			int nxCardsDealt = 0;
 			int nResult = 0;
 
@@ -328,9 +328,9 @@ namespace GameLib
 
 			if (nHandValue == 99) { nHandValue = 21; }
 
-			nDealerValue = GetDealerSecondCardsValue(ref bDealerAceFound);
+			nDealerCardValue = GetDealerSecondCardsValue(ref bDealerAceFound);
 
-			if (nHandValue <= 21 && nDealerValue <= 11)
+			if (nHandValue <= 21 && nDealerCardValue <= 11)
 			{
 
 				GetHandProbabilities(ref dRetStandLostPercent, ref dRetStandPushPercent, 
@@ -528,7 +528,7 @@ namespace GameLib
 			int nTrueCardCount = 0;
 			int nDecksRemaining = 0;
 			int nHandValue = 0;
-			int nDealerValue = 0;
+			int nDealerCardValue = 0;
 			int nCurrenthand = 0;
 			int nxCardsDealt = 0;
 
@@ -547,16 +547,16 @@ namespace GameLib
 				RunNextHand();
 				nCurrenthand = GetCurrentHand();
 				nHandValue = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
-				nDealerValue = GetDealerFirstCardsValue(ref bDealerAceFound);
+				nDealerCardValue = GetDealerFirstCardsValue(ref bDealerAceFound);
 
 				PlayerStands();
 				nWinner = GetWinnerCode(1);
 				GetTrueCardCount(ref nTrueCardCount, ref nDecksRemaining);
 
 				if (nHandValue == 99) { nHandValue = 21; }
-				if (nDealerValue == 99) { nDealerValue = 21; }
+				if (nDealerCardValue == 99) { nDealerCardValue = 21; }
 
-				sc.IncStandDataCount(nTrueCardCount, nHandValue, nDealerValue, nBaseline, nWinner, bAceFound);           
+				sc.IncStandDataCount(nTrueCardCount, nHandValue, nDealerCardValue, nBaseline, nWinner, bAceFound);           
 				// The hand's cards join the running count, as they do when Winner settles a round at the table.
 				UpdateCardCount();
 				ccc.UpdateRunningCount();
@@ -574,7 +574,7 @@ namespace GameLib
 			int nTrueCardCount = 0;
 			int nDecksRemaining = 0;
 			int nOrigHand = 0;
-			int nDealerValue = 0;
+			int nDealerCardValue = 0;
 			int nCurrenthand = 0;
 			int nHandValue = 0;
 			int nxCardsDealt = 0;
@@ -595,7 +595,7 @@ namespace GameLib
 				nCurrenthand = GetCurrentHand();
 				nHandValue = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
 				nOrigHand = GetPlayerRealCardsValue(1, ref bAceFound, ref nxCardsDealt);
-				nDealerValue = GetDealerFirstCardsValue(ref bDealerAceFound);
+				nDealerCardValue = GetDealerFirstCardsValue(ref bDealerAceFound);
 
 				PlayerHits(nCurrenthand);
 				PlayerStands();
@@ -605,7 +605,7 @@ namespace GameLib
 				if (nHandValue == 99) { nHandValue = 21; }
 				if (nOrigHand == 99) { nOrigHand = 21; }
 
-				sc.IncHitDataCount(nTrueCardCount, nHandValue, nDealerValue, nBaseline, nWinner, bAceFound);    
+				sc.IncHitDataCount(nTrueCardCount, nHandValue, nDealerCardValue, nBaseline, nWinner, bAceFound);    
 				UpdateCardCount();
 				ccc.UpdateRunningCount();
 			
@@ -1510,18 +1510,18 @@ namespace GameLib
 		public bool GetFullPlayerCardsStr(int nPlayer, ref string [] strMessage, bool bFirstCardOnly)
 		{
 			int nPosTemp = 0;
-			int nnLocalCardsDealt = 0;
-			int nLocalCardsDealt = 16;
+			int nCardsDealt = 0;
+			int nCardsToList = 16;
 			int nxPointer = 0;
 			int nRealCount = 0;
 			bool bAceFound = false;
 
 			if (bFirstCardOnly)
 			{
-				nLocalCardsDealt = 1;
+				nCardsToList = 1;
 			}
 											 
-			for(nxPointer = 0; nxPointer < nLocalCardsDealt; nxPointer++)
+			for(nxPointer = 0; nxPointer < nCardsToList; nxPointer++)
 			{ 
 
 				nPosTemp = pc.GetPlayerCardPos(nPlayer, nxPointer);
@@ -1532,7 +1532,7 @@ namespace GameLib
 				dc.GetCardName(nPosTemp, ref strMessage[nxPointer]);
 			}
 
-			nRealCount = GetPlayerRealCardsValue(nPlayer, ref bAceFound, ref nnLocalCardsDealt);
+			nRealCount = GetPlayerRealCardsValue(nPlayer, ref bAceFound, ref nCardsDealt);
 			if (bFirstCardOnly)
 			{
 				nRealCount = GetSingleCardValue(nPlayer, 0, ref bAceFound);
@@ -1551,18 +1551,18 @@ namespace GameLib
 		public bool IsaDealerPeekableHand()
 		{
 			bool bAceFound = false;
-			int nLocalReal = 0;
+			int nDealerCardValue = 0;
 			bool bPeekableHand = false;
 
-			nLocalReal = GetDealerSecondCardsValue(ref bAceFound);
-			if (bDealerPeekAceOnly && nLocalReal == 11)
+			nDealerCardValue = GetDealerSecondCardsValue(ref bAceFound);
+			if (bDealerPeekAceOnly && nDealerCardValue == 11)
 			{
 				bPeekableHand = true;
 			}
 
 			if (!bDealerPeekAceOnly)
 			{ 
-				if (nLocalReal == 11 || nLocalReal == 10)
+				if (nDealerCardValue == 11 || nDealerCardValue == 10)
 				{
 					bPeekableHand = true;
 				}
@@ -1574,18 +1574,18 @@ namespace GameLib
 		public bool DealerPeekAce()
 		{
 			bool bAceFound = false;
-			int nLocalReal = 0;
+			int nDealerCardValue = 0;
 			bool bPeekAce = false;
 
-			nLocalReal = GetDealerSecondCardsValue(ref bAceFound);
-			if (bDealerPeekAceOnly && nLocalReal == 11 && CheckForBlackJack(0))
+			nDealerCardValue = GetDealerSecondCardsValue(ref bAceFound);
+			if (bDealerPeekAceOnly && nDealerCardValue == 11 && CheckForBlackJack(0))
 			{
 				bPeekAce = true;
 			}
 
 			if (!bDealerPeekAceOnly)
 			{ 
-				if (nLocalReal == 11 || nLocalReal == 10)
+				if (nDealerCardValue == 11 || nDealerCardValue == 10)
 				{
 					if (CheckForBlackJack(0))
 					{
