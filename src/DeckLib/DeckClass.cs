@@ -6,8 +6,6 @@ namespace DeckLib
 	{
 		// maximum shuffles to perform
 		private const int MAX_SHUFFLES = 8;
-		// maximum decks
-		private const int MAX_DECKS = 10;
 		// maximun cards in one deck
 		private const int MAX_CARDS = 52;
 		// card pointer (current card being read)
